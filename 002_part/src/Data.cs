@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+/// <summary>
+/// Picks the game-mode data component for the Main object when the scene starts.
+/// </summary>
+[Serializable]
+public class Data : MonoBehaviour
+{
+	public virtual void Awake()
+	{
+		GUIMain guimain = (GUIMain)GameObject.Find("DataManager").GetComponent(typeof(GUIMain));
+		// Any type other than FreeMode falls through to DataPartie.
+		if (GUIMain.typePartie == TypePartie.FreeMode)
+		{
+			GameObject.Find("Main").AddComponent(typeof(DataFreeMode));
+		}
+		else
+		{
+			GameObject.Find("Main").AddComponent(typeof(DataPartie));
+		}
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GUIMenuChoixPseudo : MonoBehaviour {
+	public override void Main() {
+	}
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+/// <summary>
+/// Asks whether to continue the saved championship; YES and NO sit side by side, BACK below.
+/// </summary>
+[Serializable]
+public class GUIMenuResumeChampionship : View
+{
+	public string name = "GUIMenuResumeChampionship";
+
+	[NonSerialized]
+	public static CompilerGenerated.u openGUIMenuYESHandler;
+
+	[NonSerialized]
+	public static CompilerGenerated.u openGUIMenuNOHandler;
+
+	[NonSerialized]
+	public static CompilerGenerated.u openGUIMenuMainRaceHandler;
+
+	#region Métodos
+	public virtual void render()
+	{
+		GUI.skin = (GUISkin)Resources.Load("GUISkinMenu", typeof(GUISkin));
+		GUILayout.BeginArea(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), GUI.skin.GetStyle("Menu"));
+		GUILayout.Box(string.Empty, GUI.skin.GetStyle("Logo"), new GUILayoutOption[0]);
+		GUILayout.Label("Do you take your championship ?", GUI.skin.GetStyle("Label2"), new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+		if (GUILayout.Button("YES", GUI.skin.GetStyle("BtnGreen"), new GUILayoutOption[0]))
+		{
+			// Each handler must be set before render runs, as a null handler throws on click.
+			openGUIMenuYESHandler();
+		}
+		if (GUILayout.Button("NO", GUI.skin.GetStyle("BtnRed"), new GUILayoutOption[0]))
+		{
+			openGUIMenuNOHandler();
+		}
+		GUILayout.EndHorizontal();
+		if (GUILayout.Button("BACK", GUI.skin.GetStyle("BtnBlack"), new GUILayoutOption[0]))
+		{
+			openGUIMenuMainRaceHandler();
+		}
+		GUILayout.EndArea();
+	}
+	#endregion
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Implemented by anything that draws itself through render.
+/// </summary>
+public interface View
+{
+    void render();
+}
