@@ -17,12 +17,12 @@ public class IARadar : MonoBehaviour
 		
 		// The longest clear ray is under 20 units, so the boat reverses to back away.
 		if(distance < 20) 
-			((Drive) gameObject.GetComponent(typeof(Drive))).inputTorque = -1;
+			((ControlIA) gameObject.GetComponent(typeof(ControlIA))).setInputTorque(-1);
 		else 
-			((Drive) gameObject.GetComponent(typeof(Drive))).inputTorque = 1;
+			((ControlIA) gameObject.GetComponent(typeof(ControlIA))).setInputTorque(1);
 		
 		
-		((Drive) gameObject.GetComponent(typeof(Drive))).inputSteer = Steer[bestIndex];
+		((ControlIA) gameObject.GetComponent(typeof(ControlIA))).setInputSteer(Steer[bestIndex]);
 	}
 
 	public virtual void searchBestIndex()

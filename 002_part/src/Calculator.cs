@@ -53,6 +53,7 @@ public class Calculator : MonoBehaviour
     {
         // Holds ten lap times; the time of lap n goes to temps[n - 1].
         temps = new float[10];
+        setPositionRetour(transform.position, waypoints[0].position);
         if (isPlayer)
         {
             ManagerCheckpoints();
@@ -93,6 +94,8 @@ public class Calculator : MonoBehaviour
                     currentWaypoint = 0;
                     nbTours++;
                 }
+                // The waypoint just reached becomes the recovery point, facing the next one.
+                setPositionRetour(waypoints[(currentWaypoint + waypoints.Length - 1) % waypoints.Length].position, waypoints[currentWaypoint].position);
                 if (isPlayer)
                 {
                     ManagerCheckpoints();

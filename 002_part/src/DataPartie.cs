@@ -199,7 +199,7 @@ public class DataPartie : MonoBehaviour
             if (playerControl == "JOYSTICK")
             {
                 ((GUITexture)GameObject.Find("JoystickZone").GetComponent(typeof(GUITexture))).enabled = false;
-                ((GUITexture)((ControlJoystick)this.GetComponent(typeof(ControlJoystick))).moveJoystick.GetComponent(typeof(GUITexture))).enabled = false;
+                ((GUITexture)((ControlJoystick)playerHumain.GetComponent(typeof(ControlJoystick))).moveJoystick.GetComponent(typeof(GUITexture))).enabled = false;
             }
 
             ((ControlManage)playerHumain.GetComponent(typeof(ControlManage))).setControl("IA");

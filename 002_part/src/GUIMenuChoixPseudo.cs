@@ -2,6 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class GUIMenuChoixPseudo : MonoBehaviour {
-	public override void Main() {
+	public virtual void Main() {
 	}
 }

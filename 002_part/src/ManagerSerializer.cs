@@ -17,12 +17,12 @@ public class ManagerSerializer {
 	
 	public static void saveChampionship() {
 		GUIMain dataM = (GUIMain)GameObject.Find("DataManager").GetComponent(typeof(GUIMain));
-		int i = GUIMain.MenuChoixBoat.indexBoat;
-		// The level is stored 1-based. Laps and AI count store the values from the tables, not the
-		// selected indexes.
-		int choice_level = GUIMain.MenuChoixParametres.selectedLevel + 1;
-		int choice_nbTours = GUIMain.MenuChoixParametres.StringsNbTours[GUIMain.MenuChoixParametres.selectedNbTours];
-		int choice_nbIA = GUIMain.MenuChoixParametres.StringsNbIA[GUIMain.MenuChoixParametres.selectedNbIA];
+		int i = GUIMain.courses.choixBoatPlayer;
+		// The game's own values, which a resumed championship also holds: the level 1-based, laps
+		// and AI count as values, not the menus' indexes.
+		int choice_level = GUIMain.courses.level;
+		int choice_nbTours = GUIMain.courses.nbTours;
+		int choice_nbIA = GUIMain.courses.nbIA;
 		int currentCourse = GUIMain.courses.currentCourse;
 		json MenuClassement_classement_players = json._array();
 		UnityScript.Lang.Array players = GUIMain.MenuClassement.classement.players;
