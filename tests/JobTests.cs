@@ -1,0 +1,336 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public abstract class JobTest : GameTest
+{
+    protected static GameObject Human => GameObject.Find("PLAYER");
+
+    // Every racer through all laps, then the frame that ends the race.
+    protected static void FinishRace()
+    {
+        foreach (Player p in Racers()) DriveLaps(p.getGameObjectBoat(), GUIMain.courses.nbTours);
+        Do("wait 0.1");
+    }
+}
+
+public class JobIntroTests : GameTest
+{
+    // Splash -> Logo after 5 s -> Menu after 4 more; one DataManager that survives a race and back.
+    [Fact]
+    public void ScenesRunInTurnAndDataManagerSurvives()
+    {
+        Do("wait 4.9");
+        Assert.Equal("Splash", Engine.LoadedScene);
+        Do("wait 0.2");
+        Assert.Equal("Logo", Engine.LoadedScene);
+        Do("wait 3.8");
+        Assert.Equal("Logo", Engine.LoadedScene);
+        Do("wait 0.2");
+        Assert.Equal("Menu", Engine.LoadedScene);
+        GameObject manager = Engine.Objects().Single(go => go.name == "DataManager");
+        Assert.NotNull(manager.GetComponent<GUIMain>());
+        Assert.NotNull(manager.GetComponent<GUIDecompte>());
+        StartRace("choose 1 BOT");
+        Assert.Equal("Lagoon", Engine.LoadedScene);
+        Do("wait 3.5", "click BtnPause", "click RETIRE", "wait 0.1");
+        Assert.Equal("Menu", Engine.LoadedScene);
+        Assert.Same(manager, Engine.Objects().Single(go => go.name == "DataManager"));
+        AssertNoErrors();
+        Host.Start(Save);
+        Do("wait 1", "touch 600 400");
+        Assert.Equal("Menu", Engine.LoadedScene);
+    }
+}
+
+public class JobMainMenuTests : GameTest
+{
+    // Points counter, social buttons on touch end, START RACE, EXIT.
+    [Fact]
+    public void MainMenuButtonsWork()
+    {
+        ToMenu();
+        AssertShown("Label: 0 points");
+        AssertShown("Texture: UI Btn Facebook");
+        Do("touch 1100 670");
+        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Open URL"));
+        Do("lift");
+        Assert.Contains("Open URL: https://social.example/pages/game-page", Engine.Log);
+        Do("touch 1190 670", "lift");
+        Assert.Contains("Open URL: https://microblog.example/studio", Engine.Log);
+        Do("touch 1000 670", "lift");
+        Assert.Equal(2, Engine.Log.Count(l => l.StartsWith("Open URL")));
+        Do("click START RACE");
+        AssertShown("Label: START RACE");
+        Do("click BACK", "click EXIT");
+        Assert.Contains("Quit", Engine.Log);
+    }
+}
+
+public class JobReviewTests : GameTest
+{
+    // Over 500 points: the review prompt first; YES opens the store, NO shows the main menu.
+    [Fact]
+    public void ReviewPromptOverFiveHundredPoints()
+    {
+        Files.WriteFile(Files.fileNamePoints, "501");
+        Host.Start(Save);
+        ToMenu();
+        AssertShown("Label: Would you like to submit a\nreview on Google Play ?");
+        AssertShown("Label: 501 points");
+        Do("click YES");
+        Assert.Contains("Open URL: https://play.google.com/store/apps/details?id=com.brinelin.boatracing", Engine.Log);
+        Do("click NO");
+        AssertShown("Button: START RACE");
+    }
+}
+
+public class JobOptionsTests : GameTest
+{
+    // Volume, control and quality apply live, BACK saves, a restart loads them.
+    [Fact]
+    public void OptionsAreSavedAndLoaded()
+    {
+        ToMenu();
+        Do("click OPTIONS", "slide 40", "choose KEYBOARD", "choose LOW QUALITY");
+        Assert.Equal(0.4f, AudioListener.volume, 3);
+        Assert.Equal(QualityLevel.Fastest, QualitySettings.currentLevel);
+        Assert.False(Files.existFile(Files.fileNameOptions));
+        Do("click BACK");
+        AssertShown("Button: START RACE");
+        Assert.True(Files.existFile(Files.fileNameOptions));
+        Host.Start(Save);
+        Assert.Equal(1f, AudioListener.volume);
+        ToMenu();
+        Assert.Equal("KEYBOARD", GUIMain.MenuOptions.playerControl);
+        Assert.Equal(0.4f, AudioListener.volume, 3);
+        Assert.Equal(QualityLevel.Fastest, QualitySettings.currentLevel);
+        Do("click OPTIONS");
+        AssertShown("Grid: TOUCH JOYSTICK [KEYBOARD]");
+        AssertShown("Slider: 40 (0 to 100)");
+    }
+}
+
+public class JobSingleRaceMenuTests : GameTest
+{
+    // Track picker, boat picker with preview and lock, settings, GO ! -> ad and race scene.
+    [Fact]
+    public void SingleRaceMenusLaunchTheRace()
+    {
+        ToMenu();
+        Do("click START RACE", "click SINGLE RACE");
+        AssertShown("Label: <color=#FFF>Lagoon</color>");
+        Do("click >");
+        AssertShown("Label: <color=#FFF>Canyon</color>");
+        Do("click >", "click NEXT");
+        Assert.NotNull(GameObject.Find("BoatShark_model(Clone)"));
+        Do("click >");
+        Assert.Null(GameObject.Find("BoatShark_model(Clone)"));
+        Assert.NotNull(GameObject.Find("BoatDolphin_model(Clone)"));
+        AssertShown("Label: <color=#E0E0E0>Dolphin (100 points to unlock)</color>");
+        Assert.DoesNotContain("Button: NEXT", Shown());
+        Do("click <", "click NEXT");
+        Assert.Null(GameObject.Find("BoatShark_model(Clone)"));
+        AssertShown("Grid: EASY [MEDIUM] HARD");
+        AssertShown("Grid: 2 LAPS [3 LAPS] 4 LAPS");
+        AssertShown("Grid: 1 BOT 2 BOTS [3 BOTS]");
+        Do("choose HARD", "choose 2 LAPS", "choose 1 BOT", "click GO !");
+        Assert.Contains(Engine.Log, l => l.StartsWith("Ad shown"));
+        Assert.Equal("Lagoon", Engine.LoadedScene);
+        Assert.Equal(2, GUIMain.courses.nbTours);
+        Assert.Equal(3, GUIMain.courses.level);
+        Assert.Equal(new[] { "PLAYER", "JACK" }, Racers().Select(p => p.name));
+        Assert.NotNull(GameObject.Find("JACK"));
+        AssertNoErrors();
+    }
+}
+
+public class JobRaceTests : JobTest
+{
+    // Countdown, start, HUD, checkpoints, arrow, the human's finish, everyone's finish -> ranking.
+    [Fact]
+    public void RaceRunsFromCountdownToRanking()
+    {
+        ToMenu();
+        StartRace("choose 2 LAPS", "choose 1 BOT");
+        AssertShown("Label: 3");
+        GameObject human = Human, bot = GameObject.Find("JACK");
+        Calculator calc = human.GetComponent<Calculator>();
+        Do("wait 2.9");
+        Assert.False(calc.startCourse);
+        Do("wait 0.2");
+        Assert.True(calc.startCourse);
+        string time = Shown().Single(l => l.StartsWith("GUIText GuiChrono: TIME 00."));
+        Do("wait 0.5");
+        Assert.DoesNotContain(time, Shown());
+        AssertShown("GUIText GuiNbTours: LAP 1/2");
+        bot.transform.position = calc.waypoints[0].position + Vector3.up;
+        Engine.Step();
+        AssertShown("GUIText GuiPosition: 2/2");
+        Assert.Equal(Color.green, calc.waypoints[0].GetComponent<DrawWaypointGizmos>().color);
+        Assert.True(calc.waypoints[0].GetComponent<ReferenceObject>().objet.GetComponent<ManagerRayons>().rayons.active);
+        human.transform.position = calc.waypoints[0].position + Vector3.up;
+        Engine.Step();
+        Assert.Equal(Color.red, calc.waypoints[0].GetComponent<DrawWaypointGizmos>().color);
+        Assert.Equal(Color.green, calc.waypoints[1].GetComponent<DrawWaypointGizmos>().color);
+        Assert.False(calc.waypoints[0].GetComponent<ReferenceObject>().objet.GetComponent<ManagerRayons>().rayons.active);
+        Assert.True(calc.waypoints[1].GetComponent<ReferenceObject>().objet.GetComponent<ManagerRayons>().rayons.active);
+        Assert.Equal(human.transform.position + new Vector3(0f, 0.8f, 0f), GameObject.Find("Arrow").transform.position);
+        DriveLaps(human, 1);
+        AssertShown("GUIText GuiNbTours: LAP 2/2");
+        AssertShown("GUIText GuiPosition: 1/2");
+        Assert.Contains(Shown(), l => l.StartsWith("GUIText GuiChronoTour: LAST 00."));
+        DriveLaps(human, 1);
+        AssertShown("GUIText GUIMessage: POSITION 1");
+        Assert.True(human.GetComponent<ControlIA>().enabled);
+        Assert.Null(GameObject.Find("Arrow"));
+        Assert.Equal("10", Files.ReadFile(Files.fileNamePoints));
+        DriveLaps(bot, 2);
+        Do("wait 0.1");
+        Assert.Equal("Menu", Engine.LoadedScene);
+        AssertShown("Label: RANKING");
+        AssertShown("Label: 10 points");
+        Assert.Contains(Shown(), l => l.StartsWith("Label: 2. JACK - 00.") && l.EndsWith(" - 6 points"));
+        Assert.StartsWith("Shark - 00.", System.IO.File.ReadAllText(Save + "/History_1_2.dev"));
+        AssertNoErrors();
+    }
+}
+
+public class JobRankingTests : JobTest
+{
+    // HISTORY lists the four best times of this track and lap count; BACK; NEXT -> main menu.
+    [Fact]
+    public void RankingHistoryAndNext()
+    {
+        foreach (string line in new[] { "Dolphin - 00.50.00", "Shark - 01.10.00", "Marlin - 00.40.00", "Shark - 00.59.00" })
+            Files.WriteFileAddNewLine(Save + "/History_1_2.dev", line);
+        Files.WriteFileAddNewLine(Save + "/History_1_3.dev", "Shark - 00.01.00");
+        ToMenu();
+        StartRace("choose 2 LAPS", "choose 1 BOT");
+        Do("wait 3.1");
+        FinishRace();
+        AssertShown("Label: 1. PLAYER - " + Racers()[0].temps + " - 10 points");
+        Do("click HISTORY");
+        Assert.Equal(new[] { "Label: HISTORY", "Label: 1. Shark - " + Racers()[0].temps, "Label: 2. Marlin - 00.40.00", "Label: 3. Dolphin - 00.50.00", "Label: 4. Shark - 00.59.00" },
+            Shown().Where(l => l.StartsWith("Label: ") && !l.EndsWith("points")));
+        Do("click BACK");
+        AssertShown("Label: RANKING");
+        Do("click NEXT");
+        AssertShown("Button: START RACE");
+        Assert.Equal("Menu", Engine.LoadedScene);
+        AssertNoErrors();
+    }
+}
+
+public class JobChampionshipTests : JobTest
+{
+    // New championship, progress saved after race 1, resume prompt YES / NO / BACK, save deleted at the end.
+    [Fact]
+    public void ChampionshipSavesResumesAndEnds()
+    {
+        Files.WriteFile(Files.fileNameChampionship, "");
+        ToMenu();
+        Do("click START RACE", "click CHAMPIONSHIP");
+        AssertShown("Label: BOAT");
+        Do("click NEXT", "choose 2 LAPS", "choose 1 BOT", "click GO !", "wait 3.1");
+        Assert.Equal("Lagoon", Engine.LoadedScene);
+        FinishRace();
+        Do("click NEXT");
+        Assert.Equal("Canyon", Engine.LoadedScene);
+        string save = Files.ReadFile(Files.fileNameChampionship);
+        json progress = ManagerSerializer.getChampionship().getArray("championship");
+        Assert.Equal(1, progress.getObject(4).getNumber("currentCourse"));
+        Assert.Equal(2, progress.getObject(2).getNumber("nbtours"));
+        Do("wait 3.1", "click BtnPause", "click RETIRE", "click START RACE", "click CHAMPIONSHIP");
+        AssertShown("Label: Do you take your championship ?");
+        Do("click BACK");
+        AssertShown("Label: START RACE");
+        Do("click CHAMPIONSHIP", "click NO");
+        AssertShown("Label: BOAT");
+        Assert.True(ManagerSerializer.isEmptyChampionship());
+        Files.WriteFile(Files.fileNameChampionship, save);
+        Host.Start(Save);
+        ToMenu();
+        Do("click START RACE", "click CHAMPIONSHIP", "click YES");
+        Assert.Equal("Canyon", Engine.LoadedScene);
+        Assert.Equal(new[] { "PLAYER:10", "JACK:6" }, Racers().Select(p => p.name + ":" + p.nbPointsTotal));
+        Do("wait 3.1");
+        FinishRace();
+        AssertShown("Label: 1. PLAYER - " + Racers()[0].temps + " - 20 points");
+        Do("click NEXT");
+        AssertShown("Button: START RACE");
+        Assert.True(ManagerSerializer.isEmptyChampionship());
+        AssertNoErrors();
+    }
+}
+
+public class JobFreeModeTests : JobTest
+{
+    // Track, boat GO !, boat at the start, HUD hidden, INTERFACE slider, pause RESUME / REPLACE / RETIRE, camera.
+    [Fact]
+    public void FreeModeDrivesAndPauses()
+    {
+        ToMenu();
+        Do("click START RACE", "click FREE MODE", "click >", "click NEXT", "click GO !");
+        Assert.Equal("Canyon", Engine.LoadedScene);
+        GameObject boat = Human;
+        Assert.Equal(0f, boat.transform.position.x);
+        Assert.Equal(-5f, boat.transform.position.z, 2);
+        Assert.DoesNotContain(Shown(), l => l.StartsWith("GUIText Gui") && !l.EndsWith(": "));
+        AssertShown("Toggle: [ ] INTERFACE");
+        Do("choose INTERFACE");
+        AssertShown("Slider: 10000 (0 to 30000)");
+        Do("slide 25000");
+        Assert.Equal(25000f, boat.GetComponent<Drive>().engineForce);
+        Do("click BtnCamera");
+        Assert.Equal(1, GameObject.Find("Camera").GetComponent<CameraFollow>().currentPosition);
+        boat.transform.position = new Vector3(40f, 1f, 60f);
+        Do("click BtnPause");
+        AssertShown("Button: RESUME");
+        Assert.Equal(0f, Time.timeScale);
+        Do("click RESUME");
+        Assert.Equal(1f, Time.timeScale);
+        Do("click BtnPause", "click REPLACE");
+        Assert.Equal(-5f, boat.transform.position.z, 0);
+        Do("click BtnPause", "click RETIRE", "wait 0.1");
+        Assert.Equal("Menu", Engine.LoadedScene);
+        AssertShown("Button: START RACE");
+        AssertNoErrors();
+    }
+}
+
+public class JobPauseTests : JobTest
+{
+    // No pause during the countdown; PAUSE stops time, RESUME, camera 12/15/18, RESTART RACE, RETIRE.
+    [Fact]
+    public void RacePauseMenu()
+    {
+        ToMenu();
+        StartRace("choose 1 BOT");
+        Assert.DoesNotContain("Button: [BtnPause]", Shown());
+        Do("wait 3.1", "click BtnPause");
+        AssertShown("Label: PAUSE");
+        float time = Time.time;
+        Do("wait 1");
+        Assert.Equal(time, Time.time);
+        Do("click RESUME");
+        Assert.Equal(1f, Time.timeScale);
+        CameraFollow camera = GameObject.Find("Camera").GetComponent<CameraFollow>();
+        float[] distances = new float[3];
+        for (int n = 0; n < 3; n++)
+        {
+            Do("click BtnCamera");
+            distances[n] = camera.distanceTab[camera.currentPosition];
+        }
+        Assert.Equal(new[] { 15f, 18f, 12f }, distances);
+        Do("click BtnPause", "click RESTART RACE");
+        Assert.Equal(2, Engine.Log.Count(l => l == "Scene loaded: Lagoon"));
+        AssertShown("Label: 3");
+        Do("wait 2.9");
+        Assert.False(Human.GetComponent<Calculator>().startCourse);
+        Do("wait 0.2", "click BtnPause", "click RETIRE", "wait 0.1");
+        Assert.Equal("Menu", Engine.LoadedScene);
+        AssertShown("Button: START RACE");
+        AssertNoErrors();
+    }
+}
