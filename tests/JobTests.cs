@@ -69,10 +69,14 @@ public class JobMainMenuTests : GameTest
 
 public class JobReviewTests : GameTest
 {
-    // Over 500 points: the review prompt first; YES opens the store, NO shows the main menu.
+    // Over 500 points (not 500): the review prompt first; YES opens the store, NO shows the main menu.
     [Fact]
     public void ReviewPromptOverFiveHundredPoints()
     {
+        Files.WriteFile(Files.fileNamePoints, "500");
+        Host.Start(Save);
+        ToMenu();
+        AssertShown("Button: START RACE");
         Files.WriteFile(Files.fileNamePoints, "501");
         Host.Start(Save);
         ToMenu();
@@ -182,7 +186,8 @@ public class JobRaceTests : JobTest
         Assert.Contains(Shown(), l => l.StartsWith("GUIText GuiChronoTour: LAST 00."));
         DriveLaps(human, 1);
         AssertShown("GUIText GUIMessage: POSITION 1");
-        Assert.True(human.GetComponent<ControlIA>().enabled);
+        Assert.Equal(new[] { true, false }, new[] { human.GetComponent<ControlIA>().enabled, human.GetComponent<ControlTouch>().enabled });
+        Assert.DoesNotContain(Shown(), l => l.StartsWith("GUIText GuiNbTours"));
         Assert.Null(GameObject.Find("Arrow"));
         Assert.Equal("10", Files.ReadFile(Files.fileNamePoints));
         DriveLaps(bot, 2);
@@ -228,7 +233,6 @@ public class JobChampionshipTests : JobTest
     [Fact]
     public void ChampionshipSavesResumesAndEnds()
     {
-        Files.WriteFile(Files.fileNameChampionship, "");
         ToMenu();
         Do("click START RACE", "click CHAMPIONSHIP");
         AssertShown("Label: BOAT");
@@ -291,7 +295,7 @@ public class JobFreeModeTests : JobTest
         Do("click RESUME");
         Assert.Equal(1f, Time.timeScale);
         Do("click BtnPause", "click REPLACE");
-        Assert.Equal(-5f, boat.transform.position.z, 0);
+        Assert.True(Vector3.Distance(new Vector3(0f, 0f, -5f), boat.transform.position) < 0.5f);
         Do("click BtnPause", "click RETIRE", "wait 0.1");
         Assert.Equal("Menu", Engine.LoadedScene);
         AssertShown("Button: START RACE");
@@ -315,14 +319,13 @@ public class JobPauseTests : JobTest
         Assert.Equal(time, Time.time);
         Do("click RESUME");
         Assert.Equal(1f, Time.timeScale);
-        CameraFollow camera = GameObject.Find("Camera").GetComponent<CameraFollow>();
-        float[] distances = new float[3];
-        for (int n = 0; n < 3; n++)
+        Transform camera = GameObject.Find("Camera").transform;
+        foreach (float distance in new[] { 15f, 18f, 12f })
         {
             Do("click BtnCamera");
-            distances[n] = camera.distanceTab[camera.currentPosition];
+            Vector3 offset = camera.position - Human.transform.position;
+            Assert.Equal(distance, new Vector3(offset.x, 0f, offset.z).magnitude, 2);
         }
-        Assert.Equal(new[] { 15f, 18f, 12f }, distances);
         Do("click BtnPause", "click RESTART RACE");
         Assert.Equal(2, Engine.Log.Count(l => l == "Scene loaded: Lagoon"));
         AssertShown("Label: 3");
@@ -332,5 +335,256 @@ public class JobPauseTests : JobTest
         Assert.Equal("Menu", Engine.LoadedScene);
         AssertShown("Button: START RACE");
         AssertNoErrors();
+    }
+}
+
+public class JobControlTests : JobTest
+{
+    // ControlManage enables only the chosen control; each moves the human after the start only; AI boats too.
+    [Fact]
+    public void EachControlDrivesAfterTheStart()
+    {
+        foreach ((string control, string input) in new[] { ("KEYBOARD", "axis Vertical 1"), ("TOUCH", "touch 1160 110"), ("JOYSTICK", "touch 160 250") })
+        {
+            Host.Start(Save);
+            ToMenu();
+            SetControl(control);
+            StartRace("choose 1 BOT");
+            GameObject human = Human, bot = GameObject.Find("JACK");
+            Assert.Equal(new[] { control == "KEYBOARD", control == "TOUCH", control == "JOYSTICK", false },
+                new[] { human.GetComponent<ControlClavier>().enabled, human.GetComponent<ControlTouch>().enabled, human.GetComponent<ControlJoystick>().enabled, human.GetComponent<ControlIA>().enabled });
+            Assert.Equal(new[] { false, false, false, true },
+                new[] { bot.GetComponent<ControlClavier>().enabled, bot.GetComponent<ControlTouch>().enabled, bot.GetComponent<ControlJoystick>().enabled, bot.GetComponent<ControlIA>().enabled });
+            Vector3 humanStart = human.transform.position, botStart = bot.transform.position;
+            Do(input, "wait 2.9");
+            Assert.InRange(human.transform.position.z - humanStart.z, -0.5f, 0.5f);
+            Assert.InRange(bot.transform.position.z - botStart.z, -0.5f, 0.5f);
+            Do("wait 1.5");
+            Assert.True(human.transform.position.z > humanStart.z + 1f, control);
+            Assert.True(Vector3.Distance(bot.transform.position, botStart) > 1f);
+            AssertNoErrors();
+        }
+    }
+}
+
+public class JobAttackTests : JobTest
+{
+    // Turbo pickup and boost, mine pickup and drop, a PLAYER mine hit on an AI boat.
+    [Fact]
+    public void TurboAndMine()
+    {
+        ToMenu();
+        SetControl("KEYBOARD");
+        StartRace("choose 1 BOT");
+        GameObject human = Human, bot = GameObject.Find("JACK");
+        ManagerAttack attack = human.GetComponent<ManagerAttack>();
+        Drive drive = human.GetComponent<Drive>();
+        Do("wait 3.1", "axis Vertical 1");
+        for (int n = 0; n < 500 && attack.attack == ""; n++) Engine.Step();
+        Assert.Equal("attack_turbo", attack.attack);
+        Assert.Null(GameObject.Find("Turbo"));
+        Do("key space");
+        Assert.Equal(20000f, drive.engineForce);
+        Assert.Equal(Color.green, human.GetComponent<ManagerTrail>().trailLeft.colors[0]);
+        Do("wait 3.9");
+        Assert.Equal(20000f, drive.engineForce);
+        Do("wait 0.1");
+        Assert.Equal(10000f, drive.engineForce);
+        Assert.NotNull(GameObject.Find("Turbo"));
+        Do("axis Vertical 0");
+        human.transform.position = new Vector3(-5f, human.transform.position.y, 30f);
+        Engine.Step();
+        Assert.Equal("attack_mine", attack.attack);
+        Do("key space");
+        GameObject mine = Engine.Objects().Single(go => go.name == "Mine(Clone)" && go.GetComponent<NamePoseur>().namePlayer == "PLAYER");
+        Assert.True(Vector3.Distance(mine.transform.position, human.transform.position - human.transform.forward * 11f) < 2f);
+        bot.transform.position = new Vector3(mine.transform.position.x, bot.transform.position.y, mine.transform.position.z);
+        Engine.Step();
+        Assert.DoesNotContain(mine, Engine.Objects());
+        Assert.NotNull(GameObject.Find("Explosion(Clone)"));
+        Assert.Equal(0f, bot.GetComponent<Drive>().engineForce);
+        AssertShown("Label: YOU EXPLODED JACK");
+        Do("wait 3.1");
+        Assert.Equal(10000f, bot.GetComponent<Drive>().engineForce);
+        Assert.DoesNotContain("Label: YOU EXPLODED JACK", Shown());
+        AssertNoErrors();
+    }
+}
+
+public class JobBoatPhysicsTests : JobTest
+{
+    // Floats, thrust, rudder, drag, engine sound; a wall hit gives an Impact and the stuck boat goes back.
+    [Fact]
+    public void BoatFloatsDrivesAndHitsWalls()
+    {
+        ToMenu();
+        SetControl("KEYBOARD");
+        StartRace("choose 1 BOT");
+        GameObject boat = Human;
+        Rigidbody body = boat.GetComponent<Rigidbody>();
+        AudioSource sound = boat.GetComponent<AudioSource>();
+        Do("wait 3");
+        Assert.InRange(boat.transform.position.y, -1f, 1f);
+        Assert.InRange(body.velocity.y, -0.3f, 0.3f);
+        Assert.Equal(0.3f, sound.volume, 2);
+        Assert.Equal(0.3f, sound.pitch, 2);
+        Do("wait 0.2", "axis Vertical 1", "wait 2");
+        Assert.True(boat.transform.position.z > -2f);
+        Assert.Equal(1.3f, sound.volume, 2);
+        Assert.True(sound.pitch > 0.3f);
+        Do("axis Horizontal 1", "wait 1");
+        Assert.InRange(boat.transform.eulerAngles.y, 1f, 90f);
+        float speed = body.velocity.magnitude;
+        Do("axis Vertical 0", "axis Horizontal 0", "wait 1");
+        Assert.True(body.velocity.magnitude < speed);
+        boat.transform.position = new Vector3(-15f, boat.transform.position.y, 0f);
+        body.velocity = new Vector3(-20f, 0f, 0f);
+        Do("wait 0.3");
+        Assert.True(boat.transform.position.x > -20f);
+        Assert.NotNull(GameObject.Find("Impact(Clone)"));
+        Do("wait 1");
+        Assert.Null(GameObject.Find("Impact(Clone)"));
+        Do("wait 2");
+        Assert.True(Vector3.Distance(new Vector3(3f, 1f, -5f), boat.transform.position) < 1f);
+        AssertNoErrors();
+    }
+}
+
+public class JobCameraTests : JobTest
+{
+    // Follows behind the target; two fingers in the band turn it around the target, not with TOUCH control.
+    [Fact]
+    public void CameraFollowsAndLooksAround()
+    {
+        foreach (string control in new[] { "KEYBOARD", "TOUCH" })
+        {
+            Host.Start(Save);
+            ToMenu();
+            SetControl(control);
+            StartRace("choose 1 BOT");
+            Do("wait 1");
+            GameObject camera = GameObject.Find("Camera");
+            Vector3 offset = camera.transform.position - Human.transform.position;
+            Assert.Equal(12f, new Vector3(offset.x, 0f, offset.z).magnitude, 1);
+            Assert.True(offset.z < -11f && offset.y > 1f);
+            Do("touch 100 100 600 400", "touch 100 100 640 400");
+            Vector3 turned = camera.transform.position - Human.transform.position;
+            Assert.Equal(control == "KEYBOARD", camera.GetComponent<CameraLookAround>().enabled);
+            Assert.Equal(control != "KEYBOARD", camera.GetComponent<CameraFollow>().enabled);
+            Assert.Equal(control == "KEYBOARD" ? -12f * Mathf.Sin(20f * Mathf.Deg2Rad) : 0f, turned.x, 0);
+            Do("lift", "touch 100 100 600 750");
+            Assert.False(camera.GetComponent<CameraLookAround>().enabled);
+        }
+    }
+}
+
+public class JobTrailTests : JobTest
+{
+    // Trails show on water, hide off it, and turn green during a turbo (the AI's, taken on the pickup).
+    [Fact]
+    public void TrailsFollowWaterAndTurbo()
+    {
+        ToMenu();
+        StartRace("choose 1 BOT");
+        Do("wait 0.5");
+        ManagerTrail trail = Human.GetComponent<ManagerTrail>();
+        Assert.Equal(new[] { 1f, 1f }, new[] { trail.trailLeft.alpha, trail.trailRight.alpha });
+        Assert.Equal(Color.white, trail.trailLeft.colors[0]);
+        Human.transform.position += Vector3.up * 20f;
+        Engine.Step();
+        Assert.Equal(new[] { 0f, 0f }, new[] { trail.trailLeft.alpha, trail.trailRight.alpha });
+        GameObject bot = GameObject.Find("JACK");
+        bot.transform.position = new Vector3(3f, bot.transform.position.y, 30f);
+        Do("wait 0.1");
+        ManagerTrail botTrail = bot.GetComponent<ManagerTrail>();
+        Assert.Equal(new[] { Color.green, Color.green }, new[] { botTrail.trailLeft.colors[0], botTrail.trailRight.colors[0] });
+        Assert.Equal(Color.white, trail.trailLeft.colors[0]);
+        bot.transform.position = new Vector3(3f, bot.transform.position.y, 0f);
+        Do("wait 4");
+        Assert.Equal(Color.white, botTrail.trailLeft.colors[0]);
+        AssertNoErrors();
+    }
+}
+
+public class JobNavigationTests : JobTest
+{
+    // Escape and BACK go back one view along NavigationPath; escape in the main menu does nothing.
+    [Fact]
+    public void EscapeAndBackGoBackOneView()
+    {
+        ToMenu();
+        Do("key escape");
+        AssertShown("Button: START RACE");
+        Do("click OPTIONS", "key escape");
+        AssertShown("Button: START RACE");
+        Do("click START RACE", "click SINGLE RACE", "click NEXT");
+        AssertShown("Label: BOAT");
+        Do("click BACK");
+        AssertShown("Label: TRACK");
+        Assert.Null(GameObject.Find("BoatShark_model(Clone)"));
+        Do("key escape");
+        AssertShown("Label: START RACE");
+        Do("click BACK");
+        AssertShown("Button: OPTIONS");
+        Assert.Equal(1, Find<GUIMain>("DataManager").NavigationPath.length);
+    }
+}
+
+public class JobSaveTests : JobTest
+{
+    // Files Base64 on disk, json parse / stringify / getters, ManagerSerializer options and championship.
+    [Fact]
+    public void SavesReadBack()
+    {
+        string file = Save + "/Test.dev";
+        Files.WriteFile(file, "Gagné 42");
+        Assert.Equal(System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("Gagné 42")), System.IO.File.ReadAllText(file));
+        Assert.Equal("Gagné 42", Files.ReadFile(file));
+        string text = "{\"a\":[1.5,\"t\\\"x\",true,null],\"v\":{\"x\":1,\"y\":2,\"z\":-3}}";
+        json parsed = json.fromString(" { \"a\" : [ 1.5, \"t\\\"x\", true, null ], \"v\": {\"x\": 1, \"y\": 2, \"z\": -3} } ");
+        Assert.Equal(text, parsed.stringify());
+        Assert.Equal(1.5, parsed.getArray("a").getNumber(0));
+        Assert.Equal("t\"x", parsed.getArray("a").getString(1));
+        Assert.True(parsed.getArray("a").getBoolean(2));
+        Assert.Equal(new Vector3(1f, 2f, -3f), parsed.getVector3("v"));
+        Assert.Throws<System.Exception>(() => json.fromString("{\"a\":}"));
+        ToMenu();
+        GUIMain.MenuOptions.SoundVolume = 30f;
+        GUIMain.MenuOptions.playerControl = "JOYSTICK";
+        GUIMain.MenuOptions.playerControlIndex = 1;
+        GUIMain.MenuOptions.qualityIndex = 1;
+        ManagerSerializer.saveOptions();
+        GUIMain.MenuOptions = new GUIMenuOptions();
+        ManagerSerializer.loadOptions();
+        Assert.Equal(new object[] { 30f, "JOYSTICK", 1, 1 }, new object[] { GUIMain.MenuOptions.SoundVolume, GUIMain.MenuOptions.playerControl, GUIMain.MenuOptions.playerControlIndex, GUIMain.MenuOptions.qualityIndex });
+        Courses courses = new Courses { choixBoatPlayer = 2, level = 3, nbTours = 4, nbIA = 2 };
+        courses.addAllCourses(new ManagerPartie());
+        courses.addPlayers(new Players());
+        courses.setCurrentCourse(1);
+        GUIMain.courses = courses;
+        GUIMain.MenuClassement.setClassement(courses.generateClassementMain());
+        ManagerSerializer.saveChampionship();
+        json saved = ManagerSerializer.getChampionship().getArray("championship");
+        Assert.Equal(new double[] { 2, 3, 4, 2, 1 }, new[] { saved.getObject(0).getNumber("indexboat"), saved.getObject(1).getNumber("level"),
+            saved.getObject(2).getNumber("nbtours"), saved.getObject(3).getNumber("nbIA"), saved.getObject(4).getNumber("currentCourse") });
+        json last = saved.getObject(5).getArray("Classement").getObject(2).getArray("player");
+        Assert.Equal("LUCY 2", last.getObject(1).getString("name") + " " + last.getObject(0).getNumber("ID_Boat"));
+        ManagerSerializer.deleteSaveChampionship();
+        Assert.True(ManagerSerializer.isEmptyChampionship());
+        AssertNoErrors();
+    }
+}
+
+public class JobTimedDestructorTests : JobTest
+{
+    // An Explosion copy is removed timeOut (1 s) after it wakes.
+    [Fact]
+    public void ExplosionIsRemovedAfterTimeOut()
+    {
+        Object.Instantiate(Resources.Load("Explosion"), Vector3.zero, Quaternion.identity);
+        Do("wait 0.98");
+        Assert.NotNull(GameObject.Find("Explosion(Clone)"));
+        Do("wait 0.04");
+        Assert.Null(GameObject.Find("Explosion(Clone)"));
     }
 }
