@@ -280,7 +280,7 @@ public class JobFreeModeTests : JobTest
         GameObject boat = Human;
         Assert.Equal(0f, boat.transform.position.x);
         Assert.Equal(-5f, boat.transform.position.z, 2);
-        Assert.DoesNotContain(Shown(), l => l.StartsWith("GUIText Gui") && !l.EndsWith(": "));
+        Assert.DoesNotContain(Shown(), l => l.StartsWith("GUIText Gui"));
         AssertShown("Toggle: [ ] INTERFACE");
         Do("choose INTERFACE");
         AssertShown("Slider: 10000 (0 to 30000)");
@@ -295,7 +295,7 @@ public class JobFreeModeTests : JobTest
         Do("click RESUME");
         Assert.Equal(1f, Time.timeScale);
         Do("click BtnPause", "click REPLACE");
-        Assert.True(Vector3.Distance(new Vector3(0f, 0f, -5f), boat.transform.position) < 0.5f);
+        Assert.True((new Vector3(0f, 0f, -5f) - boat.transform.position).magnitude < 0.5f);
         Do("click BtnPause", "click RETIRE", "wait 0.1");
         Assert.Equal("Menu", Engine.LoadedScene);
         AssertShown("Button: START RACE");
@@ -361,7 +361,7 @@ public class JobControlTests : JobTest
             Assert.InRange(bot.transform.position.z - botStart.z, -0.5f, 0.5f);
             Do("wait 1.5");
             Assert.True(human.transform.position.z > humanStart.z + 1f, control);
-            Assert.True(Vector3.Distance(bot.transform.position, botStart) > 1f);
+            Assert.True((bot.transform.position - botStart).magnitude > 1f);
             AssertNoErrors();
         }
     }
@@ -397,7 +397,7 @@ public class JobAttackTests : JobTest
         Assert.Equal("attack_mine", attack.attack);
         Do("key space");
         GameObject mine = Engine.Objects().Single(go => go.name == "Mine(Clone)" && go.GetComponent<NamePoseur>().namePlayer == "PLAYER");
-        Assert.True(Vector3.Distance(mine.transform.position, human.transform.position - human.transform.forward * 11f) < 2f);
+        Assert.True((mine.transform.position - (human.transform.position - human.transform.forward * 11f)).magnitude < 2f);
         bot.transform.position = new Vector3(mine.transform.position.x, bot.transform.position.y, mine.transform.position.z);
         Engine.Step();
         Assert.DoesNotContain(mine, Engine.Objects());
@@ -445,7 +445,7 @@ public class JobBoatPhysicsTests : JobTest
         Do("wait 1");
         Assert.Null(GameObject.Find("Impact(Clone)"));
         Do("wait 2");
-        Assert.True(Vector3.Distance(new Vector3(3f, 1f, -5f), boat.transform.position) < 1f);
+        Assert.True((new Vector3(3f, 1f, -5f) - boat.transform.position).magnitude < 1f);
         AssertNoErrors();
     }
 }

@@ -86,7 +86,7 @@ public class DataFreeMode : MonoBehaviour
 		((GUIText)GameObject.Find("GuiChronoTour").GetComponent(typeof(GUIText))).enabled = false;
 		((GUIText)GameObject.Find("GuiNbTours").GetComponent(typeof(GUIText))).enabled = false;
 		((GUIText)GameObject.Find("GuiPosition").GetComponent(typeof(GUIText))).enabled = false;
-		((GUIText)GameObject.Find("GuiPosition").GetComponent(typeof(GUIText))).enabled = false;
+		((GUIText)GameObject.Find("GuiChronoTourDifference").GetComponent(typeof(GUIText))).enabled = false;
 		// Arrow and Attacks are destroyed rather than disabled, so they do not come back while the
 		// scene runs.
 		UnityEngine.Object.Destroy(GameObject.Find("Arrow"));
