@@ -19,6 +19,8 @@ public static class Host
     public static void Setup(string saveFolder)
     {
         Engine.Reset();
+        // The game writes and reads numbers in the current culture; the player runs it invariant.
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Directory.CreateDirectory(saveFolder);
         Application.persistentDataPath = saveFolder;
         Librairies library = new Librairies();

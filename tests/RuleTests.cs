@@ -62,7 +62,7 @@ public class MendTests : GameTest
         Vector3 start = boat.transform.position, away = new Vector3(100f, 1f, -40f);
         Vector3 first = calculator.waypoints[0].position, second = calculator.waypoints[1].position;
         Do("wait 3.5");
-        Assert.True(Vector3.Distance(start, calculator.positionRetour) < 0.1f);
+        Assert.True((start - calculator.positionRetour).magnitude < 0.1f);
         Assert.Equal(first, calculator.lookAtRetour);
         boat.transform.position = away;
         Do("wait 3.5");
