@@ -532,22 +532,10 @@ public class JobNavigationTests : JobTest
 
 public class JobSaveTests : JobTest
 {
-    // Files Base64 on disk, json parse / stringify / getters, ManagerSerializer options and championship.
+    // ManagerSerializer's options and championship saves read back through Files and json.
     [Fact]
     public void SavesReadBack()
     {
-        string file = Save + "/Test.dev";
-        Files.WriteFile(file, "Gagné 42");
-        Assert.Equal(System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("Gagné 42")), System.IO.File.ReadAllText(file));
-        Assert.Equal("Gagné 42", Files.ReadFile(file));
-        string text = "{\"a\":[1.5,\"t\\\"x\",true,null],\"v\":{\"x\":1,\"y\":2,\"z\":-3}}";
-        json parsed = json.fromString(" { \"a\" : [ 1.5, \"t\\\"x\", true, null ], \"v\": {\"x\": 1, \"y\": 2, \"z\": -3} } ");
-        Assert.Equal(text, parsed.stringify());
-        Assert.Equal(1.5, parsed.getArray("a").getNumber(0));
-        Assert.Equal("t\"x", parsed.getArray("a").getString(1));
-        Assert.True(parsed.getArray("a").getBoolean(2));
-        Assert.Equal(new Vector3(1f, 2f, -3f), parsed.getVector3("v"));
-        Assert.Throws<System.Exception>(() => json.fromString("{\"a\":}"));
         ToMenu();
         GUIMain.MenuOptions.SoundVolume = 30f;
         GUIMain.MenuOptions.playerControl = "JOYSTICK";

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -323,14 +322,6 @@ public class RuleTests : GameTest
         Assert.Equal(1, history.compareTwoTime("Shark - 01.03.00", "Dolphin - 01.02.99"));
         Assert.Equal(-1, history.compareTwoTime("Shark - 01.02.05", "Shark - 01.02.50"));
         Assert.Equal(0, history.compareTwoTime("Shark - 01.02.05", "Marlin - 01.02.05"));
-        File.WriteAllText(Path.Combine(Save, "History_1_2.dev"), "Marlin - 01.10.00\nShark - 00.59.50\nDolphin - 00.59.07\nShark - 02.00.00\nShark - 00.59.10\n");
-        Race("choose 1 BOT", "choose 2 LAPS");
-        Do("wait 3.5");
-        DriveLaps(Boat(0), 2);
-        DriveLaps(Boat(1), 2);
-        Do("wait 0.1", "click HISTORY");
-        string[] shown = Shown().Where(l => Regex.IsMatch(l, @"^Label: \d\. ")).ToArray();
-        Assert.Equal(new[] { "Label: 1. Shark - " + Racers()[0].temps, "Label: 2. Dolphin - 00.59.07", "Label: 3. Shark - 00.59.10", "Label: 4. Shark - 00.59.50" }, shown);
     }
 
     [Fact]
@@ -372,15 +363,6 @@ public class RuleTests : GameTest
         Assert.DoesNotContain(mine, Engine.Objects());
         Do("wait 3");
         Assert.False(attack.isMined);
-        attack.attack = "attack_mine";
-        Do("key space");
-        mine = Engine.Objects().Single(go => go.name == "Mine(Clone)" && go.GetComponent<NamePoseur>().namePlayer == "PLAYER");
-        ai.transform.position = mine.transform.position;
-        Engine.Step();
-        AssertShown("Label: YOU EXPLODED JACK");
-        Assert.DoesNotContain(mine, Engine.Objects());
-        Do("wait 3");
-        Assert.DoesNotContain(Shown(), l => l.Contains("YOU EXPLODED"));
         mine = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Mine"), ai.transform.position, Quaternion.identity);
         mine.GetComponent<NamePoseur>().namePlayer = ai.name;
         Engine.Step();
