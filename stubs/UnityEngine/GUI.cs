@@ -64,7 +64,6 @@ namespace UnityEngine
     public class GUITexture : Behaviour
     {
         public Rect pixelInset;
-        public Texture texture;
     }
 
     public class GUI

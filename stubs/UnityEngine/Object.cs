@@ -141,7 +141,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            foreach (GameObject go in Engine.LiveObjects())
+            foreach (GameObject go in Engine.Objects())
             {
                 if (go.name == name && go.activeInHierarchy) return go;
             }
@@ -307,11 +307,6 @@ namespace UnityEngine
         public Transform root
         {
             get { return parentRef == null ? this : parentRef.root; }
-        }
-
-        public int childCount
-        {
-            get { return children.Count; }
         }
 
         public Vector3 position

@@ -17,7 +17,6 @@ namespace UnityEngine
     {
         public float mass = 1f;
         public float angularDrag = 0.05f;
-        public bool useGravity = true;
         public Vector3 velocity;
         public Vector3 angularVelocity;
         public Vector3 centerOfMass;
@@ -43,7 +42,7 @@ namespace UnityEngine
 
         internal void Integrate(float dt)
         {
-            velocity += (force / mass + (useGravity ? Physics.gravity : Vector3.zero)) * dt;
+            velocity += (force / mass + Physics.gravity) * dt;
             BoxCollider box = GetComponent<BoxCollider>();
             Vector3 size = box != null ? box.size : Vector3.one;
             // Inertia of a solid box about each of its local axes.
@@ -122,7 +121,7 @@ namespace UnityEngine
         private static List<Collider> Colliders()
         {
             List<Collider> found = new List<Collider>();
-            foreach (GameObject go in Engine.LiveObjects())
+            foreach (GameObject go in Engine.Objects())
             {
                 if (!go.activeInHierarchy) continue;
                 foreach (Component c in go.components)
@@ -140,7 +139,7 @@ namespace UnityEngine
         {
             HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
             List<Collider> colliders = Colliders();
-            foreach (GameObject go in Engine.LiveObjects())
+            foreach (GameObject go in Engine.Objects())
             {
                 Rigidbody body = go.GetComponent<Rigidbody>();
                 if (body == null || !go.activeInHierarchy) continue;
