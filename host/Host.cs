@@ -19,7 +19,7 @@ public static class Host
     public static void Setup(string saveFolder)
     {
         Engine.Reset();
-        // The game writes and reads numbers in the current culture; the player runs it invariant.
+        // The game shows times in the current culture; the player runs it invariant.
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Directory.CreateDirectory(saveFolder);
         Application.persistentDataPath = saveFolder;

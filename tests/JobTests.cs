@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -229,7 +230,7 @@ public class JobRankingTests : JobTest
 
 public class JobChampionshipTests : JobTest
 {
-    // New championship, progress saved after race 1, resume prompt YES / NO / BACK, save deleted at the end.
+    // New championship (old save dropped at GO !), progress saved after race 1, resume prompt YES / NO / BACK, save deleted at the end.
     [Fact]
     public void ChampionshipSavesResumesAndEnds()
     {
@@ -251,11 +252,13 @@ public class JobChampionshipTests : JobTest
         AssertShown("Label: START RACE");
         Do("click CHAMPIONSHIP", "click NO");
         AssertShown("Label: BOAT");
+        Do("click NEXT", "click GO !");
         Assert.True(ManagerSerializer.isEmptyChampionship());
+        Assert.Equal(new[] { "PLAYER", "JACK" }, Racers().Select(p => p.name));
         Files.WriteFile(Files.fileNameChampionship, save);
         Host.Start(Save);
         ToMenu();
-        Do("click START RACE", "click CHAMPIONSHIP", "click YES");
+        Do("click START RACE", "click CHAMPIONSHIP", "click NO", "click BACK", "click YES");
         Assert.Equal("Canyon", Engine.LoadedScene);
         Assert.Equal(new[] { "PLAYER:10", "JACK:6" }, Racers().Select(p => p.name + ":" + p.nbPointsTotal));
         Do("wait 3.1");
@@ -446,6 +449,11 @@ public class JobBoatPhysicsTests : JobTest
         Assert.Null(GameObject.Find("Impact(Clone)"));
         Do("wait 2");
         Assert.True((new Vector3(3f, 1f, -5f) - boat.transform.position).magnitude < 1f);
+        GameObject rebuilt = new GameObject("Rebuilt");
+        rebuilt.AddComponent<Rigidbody>();
+        rebuilt.AddComponent<Drive>();
+        Do("wait 0.1");
+        Assert.Equal(3000f, rebuilt.GetComponent<Rigidbody>().mass);
         AssertNoErrors();
     }
 }
@@ -537,14 +545,17 @@ public class JobSaveTests : JobTest
     public void SavesReadBack()
     {
         ToMenu();
-        GUIMain.MenuOptions.SoundVolume = 30f;
+        GUIMain.MenuOptions.SoundVolume = 30.5f;
         GUIMain.MenuOptions.playerControl = "JOYSTICK";
         GUIMain.MenuOptions.playerControlIndex = 1;
         GUIMain.MenuOptions.qualityIndex = 1;
+        CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        CultureInfo.CurrentCulture = comma;
         ManagerSerializer.saveOptions();
         GUIMain.MenuOptions = new GUIMenuOptions();
         ManagerSerializer.loadOptions();
-        Assert.Equal(new object[] { 30f, "JOYSTICK", 1, 1 }, new object[] { GUIMain.MenuOptions.SoundVolume, GUIMain.MenuOptions.playerControl, GUIMain.MenuOptions.playerControlIndex, GUIMain.MenuOptions.qualityIndex });
+        Assert.Equal(new object[] { 30.5f, "JOYSTICK", 1, 1 }, new object[] { GUIMain.MenuOptions.SoundVolume, GUIMain.MenuOptions.playerControl, GUIMain.MenuOptions.playerControlIndex, GUIMain.MenuOptions.qualityIndex });
         Courses courses = new Courses { choixBoatPlayer = 2, level = 3, nbTours = 4, nbIA = 2 };
         courses.addAllCourses(new ManagerPartie());
         courses.addPlayers(new Players());
@@ -555,6 +566,7 @@ public class JobSaveTests : JobTest
         json saved = ManagerSerializer.getChampionship().getArray("championship");
         Assert.Equal(new double[] { 2, 3, 4, 2, 1 }, new[] { saved.getObject(0).getNumber("indexboat"), saved.getObject(1).getNumber("level"),
             saved.getObject(2).getNumber("nbtours"), saved.getObject(3).getNumber("nbIA"), saved.getObject(4).getNumber("currentCourse") });
+        Assert.Equal(3, saved.getObject(1)._get("level").number_value);
         json last = saved.getObject(5).getArray("Classement").getObject(2).getArray("player");
         Assert.Equal("LUCY 2", last.getObject(1).getString("name") + " " + last.getObject(0).getNumber("ID_Boat"));
         ManagerSerializer.deleteSaveChampionship();

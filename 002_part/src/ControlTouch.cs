@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-[AddComponentMenu("Control/Joystick")]
+[AddComponentMenu("Control/Touch")]
 [RequireComponent(typeof(Drive))]
 public class ControlTouch : MonoBehaviour
 {

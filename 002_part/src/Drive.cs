@@ -32,7 +32,7 @@ public class Drive : MonoBehaviour {
 	public virtual void  Start (){
 		//Destroy rigidbody (if one exist)
 		if(GetComponent<Rigidbody>()){
-			Destroy(GetComponent<Rigidbody>());
+			DestroyImmediate(GetComponent<Rigidbody>());
 		}
 		
 		//ajout du rigidbody

@@ -354,10 +354,6 @@ public  class GUIMain : MonoBehaviour {
 
     public void newChampionnat()
     {
-        // Any earlier save is dropped as soon as a new championship is chosen, even if the player
-        // backs out before launching.
-        ManagerSerializer.deleteSaveChampionship();
-        
         activeView (MenuChoixBoat.name);
         MenuChoixBoat.textBtnNext = "NEXT";
         courses = new Courses ();
@@ -372,7 +368,9 @@ public  class GUIMain : MonoBehaviour {
                 courses.level = MenuChoixParametres.selectedLevel + 1;
                 courses.nbTours = MenuChoixParametres.StringsNbTours [MenuChoixParametres.selectedNbTours];
                 courses.nbIA = MenuChoixParametres.StringsNbIA [MenuChoixParametres.selectedNbIA];
-                // Unlike the single race, the players are not reset before this addPlayers call.
+                // Any earlier save is dropped at the launch, so backing out before it keeps the save.
+                ManagerSerializer.deleteSaveChampionship();
+                managerPartie.getLibrairies().getPlayers ().resetPlayers();
                 courses.addPlayers (managerPartie.getLibrairies ().getPlayers (), managerPartie.getLibrairies ().getBoats ().getBoats ());
                 managerPartie.setPartie (courses);
                 // par defaut car obligatoire

@@ -103,7 +103,7 @@ public partial class json {
 				result += "}";		
 				break;
 			case jsonType._number:
-				result = string.Empty + number_value;
+				result = number_value.ToString(System.Globalization.CultureInfo.InvariantCulture);
 				break;
 		}
 		return result;
@@ -303,7 +303,7 @@ public partial class json {
 	/// </summary>
 	public virtual json _get(string key) {
 		int i = indexOf(key);
-		return (i >= 0 ? _get(i) : _undefined());
+		return (i >= 0 ? values[i] : _undefined());
 	}	
 	public virtual json _get(int index) {
 		if (type == jsonType._array) {
