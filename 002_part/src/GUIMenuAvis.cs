@@ -4,8 +4,8 @@ using UnityEngine;
 public class GUIMenuAvis : View {
 	
 	public string name = "GUIMenuAvis";
-	public static CompilerGenerated.u openGUIMenuYESHandler;
-	public static CompilerGenerated.u openGUIMenuNOHandler;
+	public static System.Action openGUIMenuYESHandler;
+	public static System.Action openGUIMenuNOHandler;
 	
 	public virtual void render(){
 		

@@ -4,8 +4,8 @@ using UnityEngine;
 public class GUIMenuChoixBoat : View {
 	
 	public string name = "GUIMenuChoixBoat";
-	public static CompilerGenerated.u openGUIMenuBackHandler;
-	public static CompilerGenerated.u openGUIMenuChoixParametres;
+	public static System.Action openGUIMenuBackHandler;
+	public static System.Action openGUIMenuChoixParametres;
 	public string textBtnNext;
 	public Boats b;
 	public string boatName;

@@ -4,8 +4,8 @@ using UnityEngine;
 public class GUIMenuChoixCircuit : View {
 
 	public string name = "GUIMenuChoixCircuit";
-	public static CompilerGenerated.u openGUIMenuBackHandler;
-	public static CompilerGenerated.u openGUIMenuChoixBoatHandler;
+	public static System.Action openGUIMenuBackHandler;
+	public static System.Action openGUIMenuChoixBoatHandler;
 	
 	public int heightbtn = 100;
 	public int widthbtn = 120;

@@ -4,8 +4,8 @@ using UnityEngine;
 public class GUIMenuChoixFreeMode : View {
 	
 	public string name = "GUIMenuChoixFreeMode";
-	public static CompilerGenerated.u launchGameHandler;
-	public static CompilerGenerated.u openGUIMenuBackHandler;
+	public static System.Action launchGameHandler;
+	public static System.Action openGUIMenuBackHandler;
 	
 	public int indexCircuit;
 	public ManagerPartie managerPartie;

@@ -10,8 +10,8 @@ public class GUIMenuChoixParametres : View {
 	/// </summary>
 	public int selectedLevel = 1;
 	public string[] StringsLevel = {"EASY", "MEDIUM", "HARD"};
-	public static CompilerGenerated.u launchGameHandler;
-	public static CompilerGenerated.u openGUIMenuBackHandler;
+	public static System.Action launchGameHandler;
+	public static System.Action openGUIMenuBackHandler;
 	public int selectedNbTours = 1;
 	public string[] StringsLabelNbTours = {"2 LAPS", "3 LAPS", "4 LAPS"};
 	/// <summary>

@@ -5,8 +5,8 @@ public class GUIMenuClassement : View {
 	
 	public string name = "GUIMenuClassement";
 	public Classement classement;
-	public static CompilerGenerated.u openGUIMenuNextCourseOrClassementMainHandler;
-	public static CompilerGenerated.u openGUIMenuHistoryMainHandler;
+	public static System.Action openGUIMenuNextCourseOrClassementMainHandler;
+	public static System.Action openGUIMenuHistoryMainHandler;
 	
 	public virtual void setClassement (Classement c){
 		Debug.Log("SetClassement");

@@ -6,8 +6,8 @@ public class GUIMenuGame : View {
 	public string name = "GUIMenuGame";
 	public bool menuPauseOpen;
 	public GUIDecompte GuiDecompte;
-	public static CompilerGenerated.u openGUIMenuRetireHandler;
-	public static CompilerGenerated.u openGUIMenuRestartRaceHandler;
+	public static System.Action openGUIMenuRetireHandler;
+	public static System.Action openGUIMenuRestartRaceHandler;
 	public bool btnPauseIsActivate;
 	
 	public GUIMenuGame (GUIDecompte GuiDecompte){

@@ -3,7 +3,7 @@ using UnityEngine;
 public class GUIMenuGameFreeMode : View {
 	
 	public string name = "GUIMenuGameFreeMode";
-	public static CompilerGenerated.u openGUIMenuRetireHandler;
+	public static System.Action openGUIMenuRetireHandler;
 	public bool menuPauseOpen;
 	
 	

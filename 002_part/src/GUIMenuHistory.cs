@@ -10,7 +10,7 @@ public class GUIMenuHistory : View {
 	/// render reload the file.
 	/// </summary>
 	public bool historyIsGenerate = true;
-	public static CompilerGenerated.u openGUIMenuBackMainHandler;
+	public static System.Action openGUIMenuBackMainHandler;
 	public Courses courses;
 	public Course course;
 	public int id_circuit;

@@ -11,13 +11,13 @@ public class GUIMenuMain : View
 	public string name = "GUIMenuMain";
 
 	[NonSerialized]
-	public static CompilerGenerated.u openGUIMenuStartRaceHandler;
+	public static Action openGUIMenuStartRaceHandler;
 
 	[NonSerialized]
-	public static CompilerGenerated.u openGUIMenuOptionsHandler;
+	public static Action openGUIMenuOptionsHandler;
 
 	[NonSerialized]
-	public static CompilerGenerated.u openGUIMenuExitHandler;
+	public static Action openGUIMenuExitHandler;
 
 	public string versionGame;
 

@@ -11,7 +11,7 @@ public class GUIMenuOptions : View
 	public string name = "GUIMenuOptions";
 
 	[NonSerialized]
-	public static CompilerGenerated.u openGUIMenuMainHandler;
+	public static Action openGUIMenuMainHandler;
 
 	public float SoundVolume;
 

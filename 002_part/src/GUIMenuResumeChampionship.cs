@@ -11,13 +11,13 @@ public class GUIMenuResumeChampionship : View
 	public string name = "GUIMenuResumeChampionship";
 
 	[NonSerialized]
-	public static CompilerGenerated.u openGUIMenuYESHandler;
+	public static Action openGUIMenuYESHandler;
 
 	[NonSerialized]
-	public static CompilerGenerated.u openGUIMenuNOHandler;
+	public static Action openGUIMenuNOHandler;
 
 	[NonSerialized]
-	public static CompilerGenerated.u openGUIMenuMainRaceHandler;
+	public static Action openGUIMenuMainRaceHandler;
 
 	#region Métodos
 	public virtual void render()

@@ -11,16 +11,16 @@ public class GUIMenuStartRace : View
 	public string name = "GUIMenuStartRace";
 
 	[NonSerialized]
-	public static CompilerGenerated.u openGUIMenuChoixCircuitHandler;
+	public static Action openGUIMenuChoixCircuitHandler;
 
 	[NonSerialized]
-	public static CompilerGenerated.u openGUIMenuChoixBoatHandler;
+	public static Action openGUIMenuChoixBoatHandler;
 
 	[NonSerialized]
-	public static CompilerGenerated.u openGUIMenuMainHandler;
+	public static Action openGUIMenuMainHandler;
 
 	[NonSerialized]
-	public static CompilerGenerated.u openGUIMenuChoixFreeModeHandler;
+	public static Action openGUIMenuChoixFreeModeHandler;
 
 	#region Métodos
 	public virtual void render()
