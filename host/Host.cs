@@ -29,7 +29,7 @@ public static class Host
         {
             GameObject splash = new GameObject("Splash");
             splash.AddComponent<GUISplashScreen>();
-            ((i)splash.AddComponent(typeof(i))).Scene = "Logo";
+            splash.AddComponent<TimedSceneLoader>().Scene = "Logo";
         });
         Engine.RegisterScene("Logo", () => new GameObject("Logo").AddComponent<GUIBrinelin>());
         Engine.RegisterScene("Menu", () =>

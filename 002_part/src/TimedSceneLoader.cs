@@ -3,12 +3,12 @@ using System.Collections;
 using UnityEngine;
 
 [Serializable]
-public class i : MonoBehaviour {
+public class TimedSceneLoader : MonoBehaviour {
 	
 	public string Scene;
 	public int duration;
 
-	public i() {
+	public TimedSceneLoader() {
 		duration = 5;
 	}
 	
