@@ -33,7 +33,7 @@ public partial class json {
 	}
 	
 	public static json fromString(string s) {
-		return JSONParse.al(s);
+		return JSONParse.parse(s);
 	}
 
 	/// <summary>
