@@ -43,44 +43,43 @@ public class GUIMenuMain : View
 	{
 		// Two square buttons sit at the top right, 95 pixels down, Twitter flush to the right
 		// padding and Facebook one button plus space further left.
-		Rect rect = new Rect((float)(Screen.width - BtnWidthHeight * 2 - space - padding), 95f, (float)BtnWidthHeight, (float)BtnWidthHeight);
-		Texture image = (Texture)Resources.Load("UI Btn Facebook");
-		Rect rect2 = new Rect((float)(Screen.width - BtnWidthHeight - padding), 95f, (float)BtnWidthHeight, (float)BtnWidthHeight);
-		Texture image2 = (Texture)Resources.Load("UI Btn Twitter");
-		GUI.DrawTexture(rect, image);
-		GUI.DrawTexture(rect2, image2);
-		int num;
-		for (num = 0; num < Input.touchCount; num++)
+		Rect rectFacebook = new Rect(Screen.width - BtnWidthHeight * 2 - space - padding, 95f, BtnWidthHeight, BtnWidthHeight);
+		Texture imageFacebook = (Texture)Resources.Load("UI Btn Facebook");
+		Rect rectTwitter = new Rect(Screen.width - BtnWidthHeight - padding, 95f, BtnWidthHeight, BtnWidthHeight);
+		Texture imageTwitter = (Texture)Resources.Load("UI Btn Twitter");
+		GUI.DrawTexture(rectFacebook, imageFacebook);
+		GUI.DrawTexture(rectTwitter, imageTwitter);
+		for (int num = 0; num < Input.touchCount; num++)
 		{
 			Touch touch = Input.GetTouch(num);
 			Vector2 position = touch.position;
 			// Touch positions count from the bottom, GUI rects from the top, so the y axis is
 			// flipped before the hit test.
-			position.y = (float)Screen.height - position.y;
+			position.y = Screen.height - position.y;
 			// Only the Ended phase opens the page, so a held finger opens it once rather than on
 			// every frame.
-			if (rect.Contains(position) && touch.phase == TouchPhase.Ended)
+			if (rectFacebook.Contains(position) && touch.phase == TouchPhase.Ended)
 			{
 				Application.OpenURL("https://social.example/pages/game-page");
 			}
-			if (rect2.Contains(position) && touch.phase == TouchPhase.Ended)
+			if (rectTwitter.Contains(position) && touch.phase == TouchPhase.Ended)
 			{
 				Application.OpenURL("https://microblog.example/studio");
 			}
 		}
 		GUI.skin = (GUISkin)Resources.Load("GUISkinMenu", typeof(GUISkin));
-		GUILayout.BeginArea(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), GUI.skin.GetStyle("Menu"));
-		GUILayout.Box(string.Empty, GUI.skin.GetStyle("Logo"), new GUILayoutOption[0]);
-		if (GUILayout.Button("START RACE", new GUILayoutOption[0]))
+		GUILayout.BeginArea(new Rect(0f, 0f, Screen.width, Screen.height), GUI.skin.GetStyle("Menu"));
+		GUILayout.Box(string.Empty, GUI.skin.GetStyle("Logo"));
+		if (GUILayout.Button("START RACE"))
 		{
 			// The static handlers must be assigned before the first render, or a click throws.
 			openGUIMenuStartRaceHandler();
 		}
-		if (GUILayout.Button("OPTIONS", new GUILayoutOption[0]))
+		if (GUILayout.Button("OPTIONS"))
 		{
 			openGUIMenuOptionsHandler();
 		}
-		if (GUILayout.Button("EXIT", GUI.skin.GetStyle("BtnRed"), new GUILayoutOption[0]))
+		if (GUILayout.Button("EXIT", GUI.skin.GetStyle("BtnRed")))
 		{
 			openGUIMenuExitHandler();
 		}

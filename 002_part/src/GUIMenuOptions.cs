@@ -46,16 +46,16 @@ public class GUIMenuOptions : View
 	public virtual void render()
 	{
 		GUI.skin = (GUISkin)Resources.Load("GUISkinMenu", typeof(GUISkin));
-		GUILayout.BeginArea(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), GUI.skin.GetStyle("Menu"));
-		GUILayout.Label("OPTIONS", new GUILayoutOption[0]);
-		GUILayout.Label("Master volume: " + SoundVolume.ToString("F0") + "%", GUI.skin.GetStyle("Label2"), new GUILayoutOption[0]);
-		SoundVolume = GUILayout.HorizontalSlider(SoundVolume, 0f, 100f, new GUILayoutOption[0]);
+		GUILayout.BeginArea(new Rect(0f, 0f, Screen.width, Screen.height), GUI.skin.GetStyle("Menu"));
+		GUILayout.Label("OPTIONS");
+		GUILayout.Label("Master volume: " + SoundVolume.ToString("F0") + "%", GUI.skin.GetStyle("Label2"));
+		SoundVolume = GUILayout.HorizontalSlider(SoundVolume, 0f, 100f);
 		// The slider works in 0 to 100 and AudioListener expects 0 to 1, so 50 becomes 0.5.
 		AudioListener.volume = SoundVolume / 100f;
-		this.playerControlIndex = GUILayout.SelectionGrid(this.playerControlIndex, this.playerControlTable, 3, new GUILayoutOption[0]);
+		this.playerControlIndex = GUILayout.SelectionGrid(this.playerControlIndex, this.playerControlTable, 3);
 		// The index comes from a three-entry grid over this table, so it stays within range.
 		this.playerControl = this.playerControlTable[this.playerControlIndex];
-		this.qualityIndex = GUILayout.SelectionGrid(this.qualityIndex, this.qualityShowTable, 2, new GUILayoutOption[0]);
+		this.qualityIndex = GUILayout.SelectionGrid(this.qualityIndex, this.qualityShowTable, 2);
 		// Index 0 maps to Fastest and any other value to Simple.
 		if (this.qualityIndex == 0)
 		{
@@ -65,7 +65,7 @@ public class GUIMenuOptions : View
 		{
 			QualitySettings.currentLevel = QualityLevel.Simple;
 		}
-		if (GUILayout.Button("BACK", GUI.skin.GetStyle("BtnBlack"), new GUILayoutOption[0]))
+		if (GUILayout.Button("BACK", GUI.skin.GetStyle("BtnBlack")))
 		{
 			openGUIMenuMainHandler();
 		}

@@ -23,21 +23,21 @@ public class GUIMenuResumeChampionship : View
 	public virtual void render()
 	{
 		GUI.skin = (GUISkin)Resources.Load("GUISkinMenu", typeof(GUISkin));
-		GUILayout.BeginArea(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), GUI.skin.GetStyle("Menu"));
-		GUILayout.Box(string.Empty, GUI.skin.GetStyle("Logo"), new GUILayoutOption[0]);
-		GUILayout.Label("Do you take your championship ?", GUI.skin.GetStyle("Label2"), new GUILayoutOption[0]);
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		if (GUILayout.Button("YES", GUI.skin.GetStyle("BtnGreen"), new GUILayoutOption[0]))
+		GUILayout.BeginArea(new Rect(0f, 0f, Screen.width, Screen.height), GUI.skin.GetStyle("Menu"));
+		GUILayout.Box(string.Empty, GUI.skin.GetStyle("Logo"));
+		GUILayout.Label("Do you take your championship ?", GUI.skin.GetStyle("Label2"));
+		GUILayout.BeginHorizontal();
+		if (GUILayout.Button("YES", GUI.skin.GetStyle("BtnGreen")))
 		{
 			// Each handler must be set before render runs, as a null handler throws on click.
 			openGUIMenuYESHandler();
 		}
-		if (GUILayout.Button("NO", GUI.skin.GetStyle("BtnRed"), new GUILayoutOption[0]))
+		if (GUILayout.Button("NO", GUI.skin.GetStyle("BtnRed")))
 		{
 			openGUIMenuNOHandler();
 		}
 		GUILayout.EndHorizontal();
-		if (GUILayout.Button("BACK", GUI.skin.GetStyle("BtnBlack"), new GUILayoutOption[0]))
+		if (GUILayout.Button("BACK", GUI.skin.GetStyle("BtnBlack")))
 		{
 			openGUIMenuMainRaceHandler();
 		}

@@ -26,23 +26,23 @@ public class GUIMenuStartRace : View
 	public virtual void render()
 	{
 		GUI.skin = (GUISkin)Resources.Load("GUISkinMenu", typeof(GUISkin));
-		GUILayout.BeginArea(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), GUI.skin.GetStyle("Menu"));
-		GUILayout.Label("START RACE", new GUILayoutOption[0]);
-		if (GUILayout.Button("SINGLE RACE", new GUILayoutOption[0]))
+		GUILayout.BeginArea(new Rect(0f, 0f, Screen.width, Screen.height), GUI.skin.GetStyle("Menu"));
+		GUILayout.Label("START RACE");
+		if (GUILayout.Button("SINGLE RACE"))
 		{
 			openGUIMenuChoixCircuitHandler();
 		}
-		if (GUILayout.Button("CHAMPIONSHIP", new GUILayoutOption[0]))
+		if (GUILayout.Button("CHAMPIONSHIP"))
 		{
 			// Championship goes to boat selection first, while single race goes to circuit
 			// selection.
 			openGUIMenuChoixBoatHandler();
 		}
-		if (GUILayout.Button("FREE MODE", new GUILayoutOption[0]))
+		if (GUILayout.Button("FREE MODE"))
 		{
 			openGUIMenuChoixFreeModeHandler();
 		}
-		if (GUILayout.Button("BACK", GUI.skin.GetStyle("BtnBlack"), new GUILayoutOption[0]))
+		if (GUILayout.Button("BACK", GUI.skin.GetStyle("BtnBlack")))
 		{
 			openGUIMenuMainHandler();
 		}

@@ -52,10 +52,6 @@ namespace UnityEngine
         }
     }
 
-    public class GUILayoutOption
-    {
-    }
-
     public class GUIText : Behaviour
     {
         public string text = "";
@@ -212,7 +208,7 @@ namespace UnityEngine
         {
         }
 
-        public static void BeginHorizontal(params GUILayoutOption[] options)
+        public static void BeginHorizontal()
         {
         }
 
@@ -220,37 +216,37 @@ namespace UnityEngine
         {
         }
 
-        public static void Label(string text, params GUILayoutOption[] options)
+        public static void Label(string text)
         {
             GUI.Draw("Label: " + text);
         }
 
-        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options)
+        public static void Label(string text, GUIStyle style)
         {
             GUI.Draw("Label: " + text);
         }
 
-        public static void Box(string text, GUIStyle style, params GUILayoutOption[] options)
+        public static void Box(string text, GUIStyle style)
         {
             GUI.Draw("Box: " + (style.normal.background != null ? style.normal.background.name : style.name));
         }
 
-        public static bool Button(string text, params GUILayoutOption[] options)
+        public static bool Button(string text)
         {
             return GUI.Button(text, null);
         }
 
-        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options)
+        public static bool Button(string text, GUIStyle style)
         {
             return GUI.Button(text, style);
         }
 
-        public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options)
+        public static int SelectionGrid(int selected, string[] texts, int xCount)
         {
             return GUI.SelectionGrid(selected, texts);
         }
 
-        public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options)
+        public static float HorizontalSlider(float value, float leftValue, float rightValue)
         {
             return GUI.Slider(value, leftValue, rightValue);
         }
