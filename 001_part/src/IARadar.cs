@@ -34,12 +34,9 @@ public class IARadar : MonoBehaviour
 		int index = 0;
 		foreach (int i in Angles)
 		{
-			Quaternion angle;
-			angle = Quaternion.AngleAxis(i, Vector3.up);
-			Vector3 point;
-			point = (angle * Vector3.forward);
-			Vector3 ray;
-			ray = transform.TransformDirection(point);
+			Quaternion angle = Quaternion.AngleAxis(i, Vector3.up);
+			Vector3 point = angle * Vector3.forward;
+			Vector3 ray = transform.TransformDirection(point);
 			if (Physics.Raycast(transform.position, ray, out hit))
 			{
 				// Strict comparison keeps the first angle on ties; bestIndex keeps its previous

@@ -244,10 +244,9 @@ public class Calculator : MonoBehaviour
 
     public virtual string getTourTempsToString()
     {
-        string suffix = string.Empty;
         // temps[nbTours - 2] is the last finished lap; before any lap ends nbTours is 1, so the
         // placeholder is shown.
-        return nbTours >= 2 ? formatTemps(temps[nbTours - 2]) + suffix : "--.--.--";
+        return nbTours >= 2 ? formatTemps(temps[nbTours - 2]) : "--.--.--";
     }
 
     public virtual void setStartCourse(bool b)

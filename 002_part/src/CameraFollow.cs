@@ -36,8 +36,7 @@ public class CameraFollow : MonoBehaviour
         // Puts the camera distanceTab[currentPosition] units behind the target along the damped
         // yaw, before its height is replaced below.
         transform.position = transform.position - quaternion * Vector3.forward * distanceTab[currentPosition];
-        Vector3 position;
-        position = transform.position;
+        Vector3 position = transform.position;
         position.y = currentHeight;
         transform.position = position;
         transform.LookAt(target);

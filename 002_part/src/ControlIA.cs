@@ -50,7 +50,6 @@ public class ControlIA : MonoBehaviour
 
     public virtual void Update()
     {
-        bool active = true;
         // Unlike the player controls, this launches any held attack as soon as it is seen, even
         // while control is off.
         if (managerAttack.attack != string.Empty)
@@ -58,7 +57,7 @@ public class ControlIA : MonoBehaviour
             StartCoroutine(managerAttack.launchAttack());
         }
         // When control is off, Drive keeps whatever inputs it last received.
-        if (control == active)
+        if (control)
         {
             ((Drive)gameObject.GetComponent(typeof(Drive))).inputTorque = inputTorque;
             ((Drive)gameObject.GetComponent(typeof(Drive))).inputSteer = inputSteer;

@@ -42,7 +42,6 @@ public class ControlJoystick : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool active = true;
         if (managerAttack.attack != string.Empty)
         {
             // This is the same bottom-left rectangle that ControlClavier draws.
@@ -88,7 +87,7 @@ public class ControlJoystick : MonoBehaviour
             ((GUITexture)moveJoystick.GetComponent(typeof(GUITexture))).enabled = false;
         }
         // The joystick's y axis drives torque and its x axis drives steering.
-        if (control == active)
+        if (control)
         {
             ((Drive)gameObject.GetComponent(typeof(Drive))).inputTorque = ((Joystick)moveJoystick.GetComponent(typeof(Joystick))).position.y;
             ((Drive)gameObject.GetComponent(typeof(Drive))).inputSteer = ((Joystick)moveJoystick.GetComponent(typeof(Joystick))).position.x;

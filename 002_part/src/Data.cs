@@ -10,7 +10,6 @@ public class Data : MonoBehaviour
 {
 	public virtual void Awake()
 	{
-		GUIMain guimain = (GUIMain)GameObject.Find("DataManager").GetComponent(typeof(GUIMain));
 		// Any type other than FreeMode falls through to DataPartie.
 		if (GUIMain.typePartie == TypePartie.FreeMode)
 		{

@@ -71,11 +71,11 @@ public class DataPartie : MonoBehaviour
     {
         // Grid origin: 1 unit up, 5 back and 3 right of the Depart marker.
         Transform pos = GameObject.Find("Depart").transform;
-        Vector3 posCurrent = pos.transform.position;
+        Vector3 posCurrent = pos.position;
         posCurrent.y += 1.0f;
 
-        posCurrent += pos.transform.forward * -5;  // On recule de 5 unit
-        posCurrent += pos.transform.right * 3;     // On va sur la droite de 3 unit
+        posCurrent += pos.forward * -5;  // On recule de 5 unit
+        posCurrent += pos.right * 3;     // On va sur la droite de 3 unit
 
         GameObject tmpBoat = null;
         Player tmpPlayer = null;
@@ -87,7 +87,7 @@ public class DataPartie : MonoBehaviour
         for (i = 0; i < nbPlayers; i++)
         {
             // positionStart maps grid slot i to an index in players.
-            tmpPlayer = (Player)(object)players[(int)courses.positionStart[i]];
+            tmpPlayer = (Player)players[(int)courses.positionStart[i]];
 
             tmpBoat = courses.instantiateBoat(tmpPlayer.boatClass, posCurrent, pos.localRotation);
             tmpBoat.name = tmpPlayer.getName();
@@ -149,7 +149,7 @@ public class DataPartie : MonoBehaviour
 
             for (cpt = 0; cpt < playersIA.length; cpt++)
             {
-                tmpPlayer = (Player)(object)playersIA[cpt];
+                tmpPlayer = (Player)playersIA[cpt];
                 tmpBoat = tmpPlayer.getGameObjectBoat();
                 ((Calculator)tmpBoat.GetComponent(typeof(Calculator))).setStartCourse(true);
                 ((ControlManage)tmpBoat.GetComponent(typeof(ControlManage))).activateControl();
@@ -246,7 +246,7 @@ public class DataPartie : MonoBehaviour
 
         for (cpt = 0; cpt < courses.players.length; cpt++)
         {
-            tmpPlayer = (Player)(object)players[cpt];
+            tmpPlayer = (Player)players[cpt];
             // isArrived makes each racer count once. Racers finishing in the same frame are ranked
             // by array order.
             if (!tmpPlayer.isArrived && (((Calculator)tmpPlayer.getGameObjectBoat().GetComponent(typeof(Calculator))).nbTours > courses.getNbTours()))
@@ -268,7 +268,7 @@ public class DataPartie : MonoBehaviour
     public virtual int getPositionPlayer(int index)
     {
         Array players = courses.getPlayers();
-        Player joueur = (Player)(object)players[index];
+        Player joueur = (Player)players[index];
         Player tmpPlayer = null;
 
         int waypointPlayer = ((Calculator)joueur.getGameObjectBoat().GetComponent(typeof(Calculator))).currentWaypoint;
@@ -281,7 +281,7 @@ public class DataPartie : MonoBehaviour
         int cpt;
         for (cpt = 0; cpt < players.length; cpt++)
         {
-            tmpPlayer = (Player)(object)players[cpt];
+            tmpPlayer = (Player)players[cpt];
 
             if (index != cpt)
             {

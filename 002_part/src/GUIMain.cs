@@ -412,7 +412,7 @@ public  class GUIMain : MonoBehaviour {
                 && activeViewName != MenuAvis.name && activeViewName != MenuMain.name){
                 // The path is read before the last entry is removed. The second-to-last entry
                 // becomes the active view.
-                activeViewName = ((string)(NavigationPath [NavigationPath.length - 2]));
+                activeViewName = (string)NavigationPath [NavigationPath.length - 2];
                 NavigationPath.RemoveAt (NavigationPath.length - 1);
             }
 

@@ -14,14 +14,14 @@ public class ManagerAttack : MonoBehaviour {
 	
 	public virtual void Start() {
 		// Only the boat named PLAYER starts with no message shown.
-		if (((UnityEngine.Object)this).name == "PLAYER") msgAttack = string.Empty;
+		if (name == "PLAYER") msgAttack = string.Empty;
 	}
 	
 	public virtual void OnGUI() {
 		if (msgAttack != string.Empty) {
 			// Layout is given for 1280x800 and scaled. At 1920 wide, x = 400*1920/1280 = 600 and
 			// width = 1920 - 1200 = 720.
-			Rect position = new Rect(((float)(adapteWidth((int)400))), ((float)(Screen.height / 2 + adapteHeight((int)20))), ((float)(Screen.width - adapteWidth((int)800))), ((float)(65)));
+			Rect position = new Rect(adapteWidth(400), Screen.height / 2 + adapteHeight(20), Screen.width - adapteWidth(800), 65);
 			GUI.skin = (GUISkin)Resources.Load("GUISkinMenu", typeof(GUISkin));
 			GUI.Label(position, msgAttack, GUI.skin.GetStyle("LabelMsgGame"));
 		}
@@ -37,7 +37,7 @@ public class ManagerAttack : MonoBehaviour {
 				isDeclenchedTurbo = true;
 				attack = string.Empty;
 				((Drive)this.gameObject.GetComponent(typeof(Drive))).engineForce = ((Drive)this.gameObject.GetComponent(typeof(Drive))).engineForceSave + 10000;
-				yield return new WaitForSeconds((float)4);
+				yield return new WaitForSeconds(4);
 				((Drive)this.gameObject.GetComponent(typeof(Drive))).engineForce = ((Drive)this.gameObject.GetComponent(typeof(Drive))).engineForceSave;
 				isDeclenched = false;
 				isDeclenchedTurbo = false;
@@ -47,10 +47,10 @@ public class ManagerAttack : MonoBehaviour {
 				isDeclenched = true;
 				attack = string.Empty;
 				// The mine is dropped 11 units behind the boat at a fixed height of -0.8.
-				Vector3 posRot = this.transform.forward * -(11) + this.transform.position;
-				posRot.y = -(0.8f);
+				Vector3 posRot = this.transform.forward * -11 + this.transform.position;
+				posRot.y = -0.8f;
 				GameObject mine = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Mine"), posRot, Quaternion.identity);
-				((NamePoseur)mine.GetComponent(typeof(NamePoseur))).namePlayer = ((UnityEngine.Object)this).name;				
+				((NamePoseur)mine.GetComponent(typeof(NamePoseur))).namePlayer = name;				
 				isDeclenched = false;
 			}	
 		}
@@ -61,9 +61,9 @@ public class ManagerAttack : MonoBehaviour {
 		// reappears.
 		if (attack == string.Empty) {
 			if (col.gameObject.tag == "attack_turbo" || col.gameObject.tag == "attack_mine") {
-				attack = ((System.String)(col.gameObject.tag));				
+				attack = col.gameObject.tag;				
 				col.gameObject.active = false;
-				yield return new WaitForSeconds((float)3);
+				yield return new WaitForSeconds(3);
 				col.gameObject.active = true;
 			}
 		}
@@ -72,11 +72,11 @@ public class ManagerAttack : MonoBehaviour {
 			isMined = true;
 			string poseur = ((NamePoseur)col.GetComponent(typeof(NamePoseur))).namePlayer;
 			// The message shows only when a PLAYER mine hits another boat.
-			if (poseur == "PLAYER" && ((UnityEngine.Object)this).name != "PLAYER") msgAttack = "YOU EXPLODED " + ((UnityEngine.Object)this).name + string.Empty;
-			UnityEngine.Object.Destroy(((UnityEngine.Object)(col.gameObject)));
-			GameObject explosion = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Explosion"), this.transform.position, this.transform.rotation);
-			((Drive)this.gameObject.GetComponent(typeof(Drive))).engineForce = (int)0;
-			yield return new WaitForSeconds((float)3);
+			if (poseur == "PLAYER" && name != "PLAYER") msgAttack = "YOU EXPLODED " + name;
+			UnityEngine.Object.Destroy(col.gameObject);
+			UnityEngine.Object.Instantiate(Resources.Load("Explosion"), this.transform.position, this.transform.rotation);
+			((Drive)this.gameObject.GetComponent(typeof(Drive))).engineForce = 0;
+			yield return new WaitForSeconds(3);
 			msgAttack = string.Empty;
 			((Drive)this.gameObject.GetComponent(typeof(Drive))).engineForce = ((Drive)this.gameObject.GetComponent(typeof(Drive))).engineForceSave;
 			isMined = false;
@@ -85,10 +85,10 @@ public class ManagerAttack : MonoBehaviour {
 	
 	public virtual int adapteWidth(int defaut) {
 		// Multiplies before the integer division, e.g. 400 at 1920 wide gives 600.
-		return ((int)((defaut * Screen.width / 1280)));
+		return defaut * Screen.width / 1280;
 	}
 	
 	public virtual int adapteHeight(int defaut) {
-		return ((int)((defaut * Screen.height / 800)));
+		return defaut * Screen.height / 800;
 	}
 }

@@ -16,15 +16,14 @@ public class ManagerSerializer {
 	}
 	
 	public static void saveChampionship() {
-		GUIMain dataM = (GUIMain)GameObject.Find("DataManager").GetComponent(typeof(GUIMain));
-		int i = GUIMain.courses.choixBoatPlayer;
+		int choice_boat = GUIMain.courses.choixBoatPlayer;
 		// The game's own values, which a resumed championship also holds: the level 1-based, laps
 		// and AI count as values, not the menus' indexes.
 		int choice_level = GUIMain.courses.level;
 		int choice_nbTours = GUIMain.courses.nbTours;
 		int choice_nbIA = GUIMain.courses.nbIA;
 		int currentCourse = GUIMain.courses.currentCourse;
-		json MenuClassement_classement_players = json._array();
+		json classementPlayers = json._array();
 		UnityScript.Lang.Array players = GUIMain.MenuClassement.classement.players;
 		Player player = null;
 		Boat boat = null;
@@ -35,17 +34,17 @@ public class ManagerSerializer {
 			playerarray._push(json._object()._set("ID_Boat", (double)boat.getID()));
 			playerarray._push(json._object()._set("name", player.name));
 			playerarray._push(json._object()._set("nbPointsTotal", (double)player.nbPointsTotal));
-			MenuClassement_classement_players._push(json._object()._set("player", playerarray));
+			classementPlayers._push(json._object()._set("player", playerarray));
 		}
 		// Each field is a one-key object at a fixed position in the array, so readers fetch by
 		// position, then by key. Keep this order stable.
 		json championshiparray = json._array();
-		championshiparray._push(json._object()._set("indexboat", (double)i));
+		championshiparray._push(json._object()._set("indexboat", (double)choice_boat));
 		championshiparray._push(json._object()._set("level", (double)choice_level));
 		championshiparray._push(json._object()._set("nbtours", (double)choice_nbTours));
 		championshiparray._push(json._object()._set("nbIA", (double)choice_nbIA));
 		championshiparray._push(json._object()._set("currentCourse", (double)currentCourse));
-		championshiparray._push(json._object()._set("Classement", MenuClassement_classement_players));
+		championshiparray._push(json._object()._set("Classement", classementPlayers));
 		json result = json._object()._set("championship", championshiparray);
 		string content = result.stringify();
 		Files.WriteFile(Files.fileNameChampionship, content);
@@ -56,11 +55,10 @@ public class ManagerSerializer {
 	}
 	
 	public static bool isEmptyOptions() {
-		return (!Files.existFile(Files.fileNameOptions)) || (Files.ReadFile(Files.fileNameOptions)) == string.Empty;
+		return (!Files.existFile(Files.fileNameOptions)) || Files.ReadFile(Files.fileNameOptions) == string.Empty;
 	}
 	
 	public static void saveOptions() {
-		GUIMain dataM = (GUIMain)GameObject.Find("DataManager").GetComponent(typeof(GUIMain));
 		json optionsArray = json._array();
 		optionsArray._push(json._object()._set("SoundVolume", (double)GUIMain.MenuOptions.SoundVolume));
 		optionsArray._push(json._object()._set("playerControl", GUIMain.MenuOptions.playerControl));
@@ -76,13 +74,12 @@ public class ManagerSerializer {
 	/// is false. Choices are applied after all four are set.
 	/// </summary>
 	public static void loadOptions() {
-		GUIMain dataM = (GUIMain)GameObject.Find("DataManager").GetComponent(typeof(GUIMain));
 		string content = Files.ReadFile(Files.fileNameOptions);
 		json result = json.fromString(content);
-		GUIMain.MenuOptions.SoundVolume = (float)((json)((json)result.getArray("options")).getObject(0)).getNumber("SoundVolume");
-		GUIMain.MenuOptions.playerControl = ((string)((json)((json)result.getArray("options")).getObject(1)).getString("playerControl"));
-		GUIMain.MenuOptions.playerControlIndex = (int)((json)((json)result.getArray("options")).getObject(2)).getNumber("playerControlIndex");
-		GUIMain.MenuOptions.qualityIndex = (int)((json)((json)result.getArray("options")).getObject(3)).getNumber("qualityIndex");	
+		GUIMain.MenuOptions.SoundVolume = (float)result.getArray("options").getObject(0).getNumber("SoundVolume");
+		GUIMain.MenuOptions.playerControl = result.getArray("options").getObject(1).getString("playerControl");
+		GUIMain.MenuOptions.playerControlIndex = (int)result.getArray("options").getObject(2).getNumber("playerControlIndex");
+		GUIMain.MenuOptions.qualityIndex = (int)result.getArray("options").getObject(3).getNumber("qualityIndex");	
 		GUIMain.MenuOptions.appliesChoices();
 	}
 	

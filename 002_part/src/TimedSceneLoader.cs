@@ -20,7 +20,7 @@ public class TimedSceneLoader : MonoBehaviour {
 	/// Waits duration seconds (5 by default), then loads the scene named by Scene.
 	/// </summary>
 	public virtual IEnumerator LoadScene() {
-		yield return new WaitForSeconds(((float)(duration)));
-		Application.LoadLevel(((System.String)(Scene)));
+		yield return new WaitForSeconds(duration);
+		Application.LoadLevel(Scene);
 	}
 }
