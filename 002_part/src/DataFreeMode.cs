@@ -44,12 +44,12 @@ public class DataFreeMode : MonoBehaviour
 		// Activates the free-mode view on the GUIMain found on DataManager.
 		this.guiMain.activeView("GUIMenuGameFreeMode");
 		this.playerControl = GUIMain.MenuOptions.playerControl;
-		Transform transform = GameObject.Find("Depart").transform;
-		Vector3 position = transform.transform.position;
+		Transform depart = GameObject.Find("Depart").transform;
+		Vector3 position = depart.position;
 		// The boat starts 5 units behind the Depart marker, along its forward axis.
-		position += transform.transform.forward * -5f;
+		position += depart.forward * -5f;
 		FreeMode freeMode = GUIMain.freeMode;
-		this.player = freeMode.instantiateBoat(position, transform.localRotation);
+		this.player = freeMode.instantiateBoat(position, depart.localRotation);
 		this.player.name = "PLAYER";
 		((ControlManage)this.player.GetComponent(typeof(ControlManage))).setControl(this.playerControl);
 		((ControlManage)this.player.GetComponent(typeof(ControlManage))).activateControl();
@@ -73,11 +73,11 @@ public class DataFreeMode : MonoBehaviour
 	/// </summary>
 	public virtual void replaceBoat()
 	{
-		Transform transform = GameObject.Find("Depart").transform;
-		Vector3 position = transform.transform.position;
-		position += transform.transform.forward * -5f;
+		Transform depart = GameObject.Find("Depart").transform;
+		Vector3 position = depart.position;
+		position += depart.forward * -5f;
 		this.player.transform.position = position;
-		this.player.transform.rotation = transform.localRotation;
+		this.player.transform.rotation = depart.localRotation;
 	}
 
 	public virtual void desactiveComponents()

@@ -35,11 +35,10 @@ public class GUIMenuHistory : View {
 			if (history.length == 0) {
 				GUILayout.Label ("No score for this circuit.", GUI.skin.GetStyle ("Label4"));
 			}else{
-				int i = default(int);
 				// At most the four best times are shown, because the list is sorted from fastest
 				// to slowest.
 				int maxLength = history.length<=4 ? history.length : 4;
-				for (i = 0; i < maxLength; i++) {
+				for (int i = 0; i < maxLength; i++) {
 					GUILayout.Label (""+(i+1)+". "+history[i], GUI.skin.GetStyle ("Label4"));
 			}
 		}
@@ -75,24 +74,22 @@ public class GUIMenuHistory : View {
 	/// written as three dot-separated numbers, compared field by field.
 	/// </summary>
 	public virtual int compareTwoTime(string st1, string st2){
-		var a = st1;
-		string[] splitString = a.Split(new char[]{' '});
+		string[] splitString = st1.Split(new char[]{' '});
 		string time = splitString[2];
-		var b = st2;
-		string[] splitString1 = b.Split(new char[]{' '});
+		string[] splitString1 = st2.Split(new char[]{' '});
 		string time1 = splitString1[2];
 		
 		string[] x = time.Split(new char[]{'.'});
-		int xheure = UnityScript.Lang.UnityBuiltins.parseInt(x[0]);
-		System.Int32 xmin = UnityScript.Lang.UnityBuiltins.parseInt(x[1]);
-		System.Int32 xsec = UnityScript.Lang.UnityBuiltins.parseInt(x[2]);
+		int xminutes = UnityScript.Lang.UnityBuiltins.parseInt(x[0]);
+		int xseconds = UnityScript.Lang.UnityBuiltins.parseInt(x[1]);
+		int xcentiemes = UnityScript.Lang.UnityBuiltins.parseInt(x[2]);
 		
 		string[] y = time1.Split(new char[]{'.'});
-		System.Int32 yheure = UnityScript.Lang.UnityBuiltins.parseInt(y[0]);
-		System.Int32 ymin = UnityScript.Lang.UnityBuiltins.parseInt(y[1]);
-		System.Int32 ysec = UnityScript.Lang.UnityBuiltins.parseInt(y[2]);
+		int yminutes = UnityScript.Lang.UnityBuiltins.parseInt(y[0]);
+		int yseconds = UnityScript.Lang.UnityBuiltins.parseInt(y[1]);
+		int ycentiemes = UnityScript.Lang.UnityBuiltins.parseInt(y[2]);
 		// Returns -1, 0 or 1 in ascending order, comparing the first field, then the second, then
 		// the third.
-		return ((xheure >= yheure) ? ((xheure <= yheure) ? ((xmin >= ymin) ? ((xmin <= ymin) ? ((xsec >= ysec) ? ((xsec <= ysec) ? (0) : (1)) : (-1)) : (1)) : (-1)) : (1)) : (-1));
+		return ((xminutes >= yminutes) ? ((xminutes <= yminutes) ? ((xseconds >= yseconds) ? ((xseconds <= yseconds) ? ((xcentiemes >= ycentiemes) ? ((xcentiemes <= ycentiemes) ? (0) : (1)) : (-1)) : (1)) : (-1)) : (1)) : (-1));
 }
 }

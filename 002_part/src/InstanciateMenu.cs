@@ -6,9 +6,9 @@ public class InstanciateMenu : MonoBehaviour {
 	public virtual void  Awake (){
 		if(!GameObject.Find("DataManager"))
 		{
-		    GameObject playerPrefab = (GameObject)Instantiate(Resources.Load("DataManager"));
+		    GameObject dataManager = (GameObject)Instantiate(Resources.Load("DataManager"));
           // Renaming drops "(Clone)", so the Find check blocks duplicates.
-          playerPrefab.name="DataManager";
+          dataManager.name="DataManager";
 		}
 	}
 }
