@@ -5,8 +5,9 @@ using System.Text;
 using UnityEngine;
 using Xunit;
 
-// Tests of the mends of "Joins and slips that stop jobs".
-public class MendTests : GameTest
+// Scripts that hand on to one another: AI steering, the recovery point, the joystick finish and
+// the championship save.
+public class LinkTests : GameTest
 {
     private static GameObject Boat(int n)
     {
@@ -26,7 +27,7 @@ public class MendTests : GameTest
 
     // AI boats drive through ControlIA once the race starts; the human's Drive follows the axes.
     [Fact]
-    public void MendIARadarDrivesThroughControlIA()
+    public void IARadarDrivesThroughControlIA()
     {
         ToMenu();
         SetControl("KEYBOARD");
@@ -51,7 +52,7 @@ public class MendTests : GameTest
 
     // A stopped boat goes back to its start, then to the last waypoint reached, facing the next.
     [Fact]
-    public void MendRecoveryPoint()
+    public void RecoveryPoint()
     {
         ToMenu();
         SetControl("KEYBOARD");
@@ -81,7 +82,7 @@ public class MendTests : GameTest
 
     // With the joystick, the human's finish hides the stick and the race still ends.
     [Fact]
-    public void MendJoystickFinish()
+    public void JoystickFinish()
     {
         ToMenu();
         SetControl("JOYSTICK");
@@ -104,7 +105,7 @@ public class MendTests : GameTest
 
     // Saves after a resumed race keep the championship's settings, not the menus' defaults.
     [Fact]
-    public void MendChampionshipSaveAfterResume()
+    public void ChampionshipSaveAfterResume()
     {
         ToMenu();
         Do("click START RACE", "click CHAMPIONSHIP", "click NEXT", "choose EASY", "choose 1 BOT", "choose 2 LAPS", "click GO !", "wait 3.5");
@@ -133,7 +134,7 @@ public class MendTests : GameTest
     }
 }
 
-// Tests of the rules the jobs rest on, one group a test.
+// The rules that the game rests on, one group a test.
 public class RuleTests : GameTest
 {
     private static GameObject Boat(int n)
@@ -158,7 +159,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void RuleCalculatorLapTimesAndFormats()
+    public void CalculatorLapTimesAndFormats()
     {
         Race("choose 1 BOT");
         Calculator calculator = Boat(0).GetComponent<Calculator>();
@@ -190,7 +191,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void RulePositionCount()
+    public void PositionCount()
     {
         Race("choose 1 BOT");
         Do("wait 1");
@@ -220,7 +221,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void RulePointsByRankAndBoatUnlock()
+    public void PointsByRankAndBoatUnlock()
     {
         Race("choose 2 LAPS");
         Do("wait 3.5");
@@ -247,7 +248,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void RulePreviousView()
+    public void PreviousView()
     {
         ToMenu();
         GUIMain main = Find<GUIMain>("DataManager");
@@ -274,7 +275,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void RuleJson()
+    public void JsonParseAndStringify()
     {
         json parsed = json.fromString("{\"a\": {\"b\": [1, -2.5, 3e2, 1.5E-1]}, \"s\": \"q\\\"b\\\\n\\nu\\u00e9\", \"t\": true, \"f\": false, \"n\": null, \"e\": [], \"o\": {}}");
         json numbers = parsed.getObject("a").getArray("b");
@@ -301,7 +302,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void RuleFiles()
+    public void FilesBase64AndPlainLines()
     {
         string file = Path.Combine(Save, "Text.dev"), lines = Path.Combine(Save, "Lines.dev");
         Files.WriteFile(file, "Café \"x\" ü");
@@ -315,7 +316,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void RuleHistoryOrder()
+    public void HistoryOrder()
     {
         GUIMenuHistory history = new GUIMenuHistory();
         Assert.Equal(-1, history.compareTwoTime("Shark - 00.59.99", "Shark - 01.00.00"));
@@ -325,7 +326,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void RuleAttacks()
+    public void AttackRules()
     {
         ToMenu();
         SetControl("KEYBOARD");
@@ -371,7 +372,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void RuleControlManage()
+    public void ControlManageEnablesOne()
     {
         ToMenu();
         SetControl("KEYBOARD");

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public abstract class JobTest : GameTest
+public abstract class RaceTest : GameTest
 {
     protected static GameObject Human => GameObject.Find("PLAYER");
 
@@ -15,7 +15,7 @@ public abstract class JobTest : GameTest
     }
 }
 
-public class JobIntroTests : GameTest
+public class IntroTests : GameTest
 {
     // Splash -> Logo after 5 s -> Menu after 4 more; one DataManager that survives a race and back.
     [Fact]
@@ -44,7 +44,7 @@ public class JobIntroTests : GameTest
     }
 }
 
-public class JobMainMenuTests : GameTest
+public class MainMenuTests : GameTest
 {
     // Points counter, social buttons on touch end, START RACE, EXIT.
     [Fact]
@@ -68,7 +68,7 @@ public class JobMainMenuTests : GameTest
     }
 }
 
-public class JobReviewTests : GameTest
+public class ReviewTests : GameTest
 {
     // Over 500 points (not 500): the review prompt first; YES opens the store, NO shows the main menu.
     [Fact]
@@ -90,7 +90,7 @@ public class JobReviewTests : GameTest
     }
 }
 
-public class JobOptionsTests : GameTest
+public class OptionsTests : GameTest
 {
     // Volume, control and quality apply live, BACK saves, a restart loads them.
     [Fact]
@@ -116,7 +116,7 @@ public class JobOptionsTests : GameTest
     }
 }
 
-public class JobSingleRaceMenuTests : GameTest
+public class SingleRaceMenuTests : GameTest
 {
     // Track picker, boat picker with preview and lock, settings, GO ! -> ad and race scene.
     [Fact]
@@ -150,7 +150,7 @@ public class JobSingleRaceMenuTests : GameTest
     }
 }
 
-public class JobRaceTests : JobTest
+public class RaceTests : RaceTest
 {
     // Countdown, start, HUD, checkpoints, arrow, the human's finish, everyone's finish -> ranking.
     [Fact]
@@ -202,7 +202,7 @@ public class JobRaceTests : JobTest
     }
 }
 
-public class JobRankingTests : JobTest
+public class RankingTests : RaceTest
 {
     // HISTORY lists the four best times of this track and lap count; BACK; NEXT -> main menu.
     [Fact]
@@ -228,7 +228,7 @@ public class JobRankingTests : JobTest
     }
 }
 
-public class JobChampionshipTests : JobTest
+public class ChampionshipTests : RaceTest
 {
     // New championship (old save dropped at GO !), progress saved after race 1, resume prompt YES / NO / BACK, save deleted at the end.
     [Fact]
@@ -271,7 +271,7 @@ public class JobChampionshipTests : JobTest
     }
 }
 
-public class JobFreeModeTests : JobTest
+public class FreeModeTests : RaceTest
 {
     // Track, boat GO !, boat at the start, HUD hidden, INTERFACE slider, pause RESUME / REPLACE / RETIRE, camera.
     [Fact]
@@ -306,7 +306,7 @@ public class JobFreeModeTests : JobTest
     }
 }
 
-public class JobPauseTests : JobTest
+public class PauseTests : RaceTest
 {
     // No pause during the countdown; PAUSE stops time, RESUME, camera 12/15/18, RESTART RACE, RETIRE.
     [Fact]
@@ -341,7 +341,7 @@ public class JobPauseTests : JobTest
     }
 }
 
-public class JobControlTests : JobTest
+public class ControlTests : RaceTest
 {
     // ControlManage enables only the chosen control; each moves the human after the start only; AI boats too.
     [Fact]
@@ -370,7 +370,7 @@ public class JobControlTests : JobTest
     }
 }
 
-public class JobAttackTests : JobTest
+public class AttackTests : RaceTest
 {
     // Turbo pickup and boost, mine pickup and drop, a PLAYER mine hit on an AI boat.
     [Fact]
@@ -414,7 +414,7 @@ public class JobAttackTests : JobTest
     }
 }
 
-public class JobBoatPhysicsTests : JobTest
+public class BoatPhysicsTests : RaceTest
 {
     // Floats, thrust, rudder, drag, engine sound; a wall hit gives an Impact and the stuck boat goes back.
     [Fact]
@@ -458,7 +458,7 @@ public class JobBoatPhysicsTests : JobTest
     }
 }
 
-public class JobCameraTests : JobTest
+public class CameraTests : RaceTest
 {
     // Follows behind the target; two fingers in the band turn it around the target, not with TOUCH control.
     [Fact]
@@ -486,7 +486,7 @@ public class JobCameraTests : JobTest
     }
 }
 
-public class JobTrailTests : JobTest
+public class TrailTests : RaceTest
 {
     // Trails show on water, hide off it, and turn green during a turbo (the AI's, taken on the pickup).
     [Fact]
@@ -514,7 +514,7 @@ public class JobTrailTests : JobTest
     }
 }
 
-public class JobNavigationTests : JobTest
+public class NavigationTests : RaceTest
 {
     // Escape and BACK go back one view along NavigationPath; escape in the main menu does nothing.
     [Fact]
@@ -538,7 +538,7 @@ public class JobNavigationTests : JobTest
     }
 }
 
-public class JobSaveTests : JobTest
+public class SaveTests : RaceTest
 {
     // ManagerSerializer's options and championship saves read back through Files and json.
     [Fact]
@@ -575,7 +575,7 @@ public class JobSaveTests : JobTest
     }
 }
 
-public class JobTimedDestructorTests : JobTest
+public class TimedDestructorTests : RaceTest
 {
     // An Explosion copy is removed timeOut (1 s) after it wakes.
     [Fact]
